@@ -1,0 +1,17 @@
+using ModernizationPort.Legacy;
+using ModernizationPort.Weapons;
+using UnityEngine;
+
+namespace ModernizationPort
+{
+	/// <summary>
+	/// Kinds of equipment a template can fill.
+	/// </summary>
+	internal enum TemplateRole
+	{
+		Ranged,
+		Melee,
+		Shield,
+		Shoes
+	}
+}

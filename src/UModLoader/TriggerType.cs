@@ -1,0 +1,17 @@
+using ModernizationPort;
+using HarmonyLib;
+using UnityEngine;
+using UnityEngine.Rendering;
+using UnityEngine.Events;
+namespace UModLoader
+{
+	/// <summary>
+	/// Whether a trigger acts while still, while moving, or in both states.
+	/// </summary>
+	public enum TriggerType
+	{
+		Still,
+		Moving,
+		All
+	}
+}
