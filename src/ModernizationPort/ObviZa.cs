@@ -218,7 +218,7 @@ namespace ModernizationPort
             go.transform.SetParent(parent, false); go.transform.localScale=Vector3.one*scale;
             Place(go, parent, rotation, position); return go;
         }
-        public static void SetMeshRenderers(GameObject go, bool enabled)
+        public static void SetMeshRenderers(this GameObject go, bool enabled)
         {
             foreach(var renderer in go.GetComponentsInChildren<Renderer>(true))
             {
@@ -266,7 +266,7 @@ namespace ModernizationPort
             if(!prefab) { var names = string.Join(", ", bundle.GetAllAssetNames()); PortPlugin.Info("[ObviZa] Bundle object with key '" + key + "' couldn't be found (bundle has: " + names + ")"); return null; }
             Prefabs.Add(key,prefab); return prefab;
         }
-        public static GameObject SetBundleObject(GameObject go,string bundleKey,float scale,Vector3? rotation=null,Vector3? position=null,string name="ObviZa Bundle Object")
+        public static GameObject SetBundleObject(this GameObject go,string bundleKey,float scale,Vector3? rotation=null,Vector3? position=null,string name="ObviZa Bundle Object")
         {
             var prefab=BundlePrefab(bundleKey); if(!prefab)return null;
             SetMeshRenderers(go,false); var parent=go.transform;
@@ -281,7 +281,7 @@ namespace ModernizationPort
             instance.layer=parent.gameObject.layer; foreach(var transform in instance.GetComponentsInChildren<Transform>(true))transform.gameObject.layer=parent.gameObject.layer;
             return instance;
         }
-        public static void SetStaticMesh(GameObject go,string path,float scale,Vector3? rotation=null,Vector3? position=null,string name="ObviZa Mesh Object")
+        public static void SetStaticMesh(this GameObject go,string path,float scale,Vector3? rotation=null,Vector3? position=null,string name="ObviZa Mesh Object")
         {
             var instance=Create(path,name); if(!instance)return;
             SetMeshRenderers(go,false); var parent=go.transform;

@@ -303,7 +303,20 @@ namespace ModernizationPort {
 			HarmonyLib.AccessTools.Field (typeof (Landfall.TABS.Unit), "m_entity").SetValue (unit, original.Entity.ShallowCopy ());
 		}
 
-		public static T Ensure<T> (GameObject go) where T : Component
+		/// <summary>
+		/// Depth-first search that includes the start object itself; the first exact name wins.
+		/// </summary>
+		public static Transform FindChildRecursive (this Transform parent, string name)
+		{
+			if (parent.name == name) return parent;
+			for (int i = 0; i < parent.childCount; i++) {
+				var result = parent.GetChild (i).FindChildRecursive (name);
+				if (result) return result;
+			}
+			return null;
+		}
+
+		public static T Ensure<T> (this GameObject go) where T : Component
 		{
 			var found = go.GetComponent<T> ();
 			return found ? found : go.AddComponent<T> ();
@@ -339,7 +352,7 @@ namespace ModernizationPort {
 		{
 			return blueprint.Spawn (position, rotation, team, 1f);
 		}
-		internal static void Optional<T> (GameObject go, Landfall.TABS.Unit unit, Action<T> edit) where T : Component
+		internal static void Optional<T> (this GameObject go, Landfall.TABS.Unit unit, Action<T> edit) where T : Component
 		{
 			var found = go.GetComponentInChildren<T> ();
 			if (found) edit (found);

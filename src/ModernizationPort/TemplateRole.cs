@@ -1,5 +1,4 @@
 using ModernizationPort.Legacy;
-using ModernizationPort.Weapons;
 using UnityEngine;
 
 namespace ModernizationPort

@@ -187,7 +187,7 @@ namespace UModLoader
             ULoader.MDic[AssemName()]["factions"].Add(name, faction);
             return faction;
         }
-        public static UnitBlueprint CreateUnit(string name, UnitBlueprint original, Faction faction, Sprite icon)
+        public static UnitBlueprint CreateUnit(string name, UnitBlueprint original, Faction faction, Sprite icon = null)
         {
             var unit = UnityEngine.Object.Instantiate(original);
             ULoader.Identity(unit, "unit", name);

@@ -5,11 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UModLoader;
 
-using Landfall.Modding;
 using Landfall.TABS;
-using Landfall.TABS.AI.Components;
-using Landfall.TABS.Gameplay;
-using Landfall.TABS.Gameplay.Weapon;
 
 namespace ModernizationPort.Legacy
 {

@@ -1,13 +1,9 @@
 using System;
 using System.Runtime;
 using BepInEx;
-using BepInEx.Configuration;
 using HarmonyLib;
 using Landfall.TABS;
-using Landfall.TABS.AI;
-using TMPro;
 using UModLoader;
-using UModLoader.Loader.Net.IPCLib.Server;
 using UnityEngine;
 using UnityEngine.AI;
 

@@ -1,7 +1,5 @@
 using Landfall.TABS;
 using UModLoader;
-using UModLoader.UPool;
-using UModLoader.UTrigger;
 using UnityEngine;
 
 namespace ModernizationPort.Legacy

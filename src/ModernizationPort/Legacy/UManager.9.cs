@@ -7,7 +7,6 @@ using HarmonyLib;
 using UnityEngine;
 using UModLoader;
 using UnityEngine.Rendering;
-using ModernizationPort.Weapons;
 using System.Reflection.Emit;
 
 namespace ModernizationPort.Legacy

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using ModernizationPort.Integrity;
-using ModernizationPort.Manifest;
 using UnityEngine;
 
 namespace ModernizationPort.Legacy
