@@ -80,9 +80,9 @@ namespace ModernizationPort {
 			if (!go) return false;
 			switch (rule.Role) {
 			case TemplateRole.Ranged: return go.GetComponentInChildren<RangeWeapon> (true);
-			case TemplateRole.Melee: return go.GetComponentInChildren<MeleeWeapon> (true);
-			// A shield is held, but neither swung nor fired.
-			case TemplateRole.Shield: return go.GetComponentInChildren<Holdable> (true) && !go.GetComponentInChildren<MeleeWeapon> (true) && !go.GetComponentInChildren<RangeWeapon> (true);
+			// The game's shields are melee weapons too; they are told apart by the hand that holds them.
+			case TemplateRole.Melee:
+			case TemplateRole.Shield: return go.GetComponentInChildren<MeleeWeapon> (true) && !go.GetComponentInChildren<RangeWeapon> (true);
 			case TemplateRole.Shoes: var item = go.GetComponentInChildren<Landfall.TABS.CharacterItem> (true); return item && item.GearT == UnitRig.GearType.Foot;
 			default: return false;
 			}
@@ -95,7 +95,8 @@ namespace ModernizationPort {
 				if (!UModLoader.ULoader.VDic ["blueprints"].TryGetValue (name, out value)) continue;
 				var unit = value as Landfall.TABS.UnitBlueprint;
 				if (!unit) continue;
-				var own = rule.Category == "clothes" ? unit.m_props ?? new GameObject [0] : new [] { unit.RightWeapon, unit.LeftWeapon };
+				var own = rule.Category == "clothes" ? unit.m_props ?? new GameObject [0]
+					: rule.Role == TemplateRole.Shield ? new [] { unit.LeftWeapon } : new [] { unit.RightWeapon, unit.LeftWeapon };
 				var match = own.FirstOrDefault (item => Fills (rule, item));
 				if (match) return match;
 			}

@@ -88,6 +88,8 @@ namespace UnityEngine
     }
     public class TrailRenderer : Renderer
     {
+        // A new trail draws with the engine's default line material.
+        public TrailRenderer() { sharedMaterials = new[] { new Material(Shader.Find("Sprites/Default")) { name = "Default-Line" } }; }
         public float time = 5f, startWidth = 1f, endWidth = 1f, minVertexDistance = 0.1f, shadowBias;
         public Color startColor = Color.white, endColor = Color.white;
         public bool autodestruct, emitting = true;

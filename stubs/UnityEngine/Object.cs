@@ -353,19 +353,14 @@ namespace UnityEngine
     /// <summary>The engine's internals for hierarchies: search, cloning and messages.</summary>
     static class Hierarchy
     {
+        // Without includeInactive, objects switched off within the searched hierarchy are skipped;
+        // the state of the start object's parents does not matter.
         internal static IEnumerable<T> Below<T>(GameObject go, bool includeInactive)
         {
-            if (!includeInactive && !go.activeInHierarchy && !IsPrefabTree(go)) yield break;
             if (!includeInactive && !go.activeSelf) yield break;
             foreach (var c in go.components.ToArray()) if (c && c is T t) yield return t;
             foreach (var child in go.transform.children.ToArray())
                 foreach (var t in Below<T>(child.gameObject, includeInactive)) yield return t;
-        }
-        // Prefab assets are searched as if active, as the engine does for a prefab's own hierarchy.
-        static bool IsPrefabTree(GameObject go)
-        {
-            for (var t = go.transform; t != null; t = t.parent) if (!t.gameObject.activeSelf) return false;
-            return true;
         }
 
         internal static GameObject Clone(GameObject source, Dictionary<Object, Object> map)
@@ -422,7 +417,8 @@ namespace UnityEngine
                 return list;
             }
             if (type.IsValueType || value is Delegate || !IsEngineOrGame(type)) return value;
-            var clone = Activator.CreateInstance(type, true);
+            var clone = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+                ? Activator.CreateInstance(type, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
             for (var t = type; t != null && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (!f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))

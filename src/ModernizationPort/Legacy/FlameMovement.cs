@@ -67,8 +67,10 @@ public class FlameMovement : MonoBehaviour
                           (teamHolder && teamHolder2 && teamHolder2.team == teamHolder.team);
         if (isSameTeam) return;
 
-        // done is never set here, so every non-ally trigger entry spawns again.
+        // Checked after the team filter so the payload is released once, on the first non-ally
+        // trigger entry.
         if (done) return;
+        done = true;
 
         if (objectToSpawn)
             Instantiate(objectToSpawn, transform.position, transform.rotation);

@@ -1729,9 +1729,9 @@ public partial class UManager
 			}
 			if ((bool)range)
 			{
-				// The sound key is the literal prefix "ObviZa/" followed by the directory
-				// path, unlike the "Modernization/" keys elsewhere.
-				range.SoundRef = "ObviZa/" + directory + "/flamethrower";
+				// directory is "Modernization", so the sound key lies in the category the
+				// plug-in registers, like the other keys.
+				range.SoundRef = directory + "/flamethrower";
 			}
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;
 			// Any existing HoldingAnimation is reused, and one is added only when missing.

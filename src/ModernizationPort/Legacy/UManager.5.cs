@@ -575,9 +575,9 @@ namespace ModernizationPort.Legacy
                 flametno.GetComponent<Explosion>().damage = 40f;
                 flametno.GetComponent<Explosion>().ignoreTeamMates = false;
                 flametno.GetComponent<AddScreensShake>().amount = 0f;
-                // This path is built from "ObviZa/" plus directory, unlike the
-                // "Modernization/" paths used above.
-                flametno.GetComponent<PlaySoundEffect>().SoundRef = "ObviZa/" + directory + "/flamethrower";
+                // directory is "Modernization", so this names the flamethrower sound of the
+                // category the plug-in registers, like the paths used above.
+                flametno.GetComponent<PlaySoundEffect>().SoundRef = directory + "/flamethrower";
                 // Scale zero hides the copied model so only the fire effect is seen.
                 flametno.GetComponent<Explosion>().transform.localScale *= 0f;
             }
