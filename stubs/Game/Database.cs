@@ -94,9 +94,9 @@ namespace DM
         public IEnumerable<GameObject> GetProjectiles() { return projectiles.ToArray(); }
         public UnitBlueprint GetUnitBlueprint(DatabaseID id) { return m_unitBlueprints.TryGetValue(id, out var b) ? b : null; }
         public Faction GetFaction(DatabaseID id) { return m_factions.TryGetValue(id, out var f) ? f : null; }
-        internal void Add(UnitBlueprint blueprint) { m_unitBlueprints.Add(blueprint.Entity.GUID, blueprint); }
+        public void Add(UnitBlueprint blueprint) { m_unitBlueprints.Add(blueprint.Entity.GUID, blueprint); }
         internal void Add(Faction faction) { m_factions.Add(faction.Entity.GUID, faction); }
-        /// <summary>Stand-in only: takes a vanilla blueprint out of the database, as a game without it would be.</summary>
+        /// <summary>Stand-in only: takes a vanilla blueprint out of the database, as a game without it would be, and puts it back.</summary>
         public bool Remove(UnitBlueprint blueprint) { return m_unitBlueprints.Remove(blueprint.Entity.GUID); }
     }
 
