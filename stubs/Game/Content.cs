@@ -25,7 +25,7 @@ public static class VanillaContent
         var wheelbarrow = Vehicle("Wheelbarrow_1", 1);
         var tank = Vehicle("Tank_1", 2);
         var cannonBase = Vehicle("Cannon_1", 1);
-        var bases = new[] { humanoid, horse, Humanoid("Humanoid_Heavy_1"), wheelbarrow, Vehicle("Catapult_1", 1), cannonBase, Vehicle("Stiffy_1", 0), tank };
+        var bases = new[] { humanoid, horse, Humanoid("Humanoid_Heavy_1"), wheelbarrow, Vehicle("Catapult_1", 1), cannonBase, Vehicle("Stiffy_1", 1), tank };
         db.bases.AddRange(bases);
         Resources.Register("Landfall Unit Database", new LandfallUnitDatabase(bases) { name = "Landfall Unit Database" });
 
@@ -163,6 +163,8 @@ public static class VanillaContent
         var hip = Child(root, "Hip", new Vector3(0f, 1f, 0f), typeof(Rigidbody), typeof(CapsuleCollider));
         var torso = Child(hip, "Torso", new Vector3(0f, 0.4f, 0f), typeof(Rigidbody));
         var neck = Child(torso, "Neck", new Vector3(0f, 0.3f, 0f));
+        // A humanoid can carry one rider on its back.
+        Child(torso, "BackSeat", new Vector3(0f, 0.3f, -0.3f), typeof(MountPos));
         Child(neck, "Head", new Vector3(0f, 0.2f, 0f), typeof(Rigidbody), typeof(SphereCollider));
         foreach (var side in new[] { "Right", "Left" })
         {

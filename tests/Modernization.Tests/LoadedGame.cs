@@ -100,6 +100,22 @@ namespace Modernization.Tests
             return Content.LandfallContentDatabase.GetUnitBlueprints().First(b => b.name == name);
         }
 
+        static string spawnLog;
+        static readonly System.Collections.Generic.Dictionary<UnitBlueprint, GameObject[]> all = new System.Collections.Generic.Dictionary<UnitBlueprint, GameObject[]>();
+
+        /// <summary>Every unit that the plug-in created, spawned once through the game's spawn, and what that logged.</summary>
+        internal static System.Collections.Generic.Dictionary<UnitBlueprint, GameObject[]> SpawnAll(out string log)
+        {
+            Ensure();
+            if (spawnLog == null)
+            {
+                float x = 0f;
+                spawnLog = Capture(() => { foreach (var unit in UModLoader.ULoader.CreatedUnits) all[unit] = Spawn(unit, Team.Red, x += 20f); });
+            }
+            log = spawnLog;
+            return all;
+        }
+
         /// <summary>Spawns a blueprint through the game's own spawn and runs the frame in which its Start runs.</summary>
         internal static GameObject[] Spawn(UnitBlueprint blueprint, Team team = Team.Red, float x = 0f)
         {
