@@ -39,7 +39,7 @@ public static class VanillaContent
         apple.AddComponent<ProjectileBounce>();
         var boulder = Projectile("P_Boulder", 30f, false);
         var cannonball = Projectile("P_CannonBall", 80f, true);
-        cannonball.AddComponent<ProjectileSound>().SoundRef = "Vanilla/cannonball";
+        cannonball.GetComponent<ProjectileSound>().SoundRef = "Vanilla/cannonball";
         var spear = Projectile("P_Spear", 40f, false);
         var bomb = Projectile("P_Bomb", 30f, false);
         bomb.AddComponent<AddForce>();
@@ -197,7 +197,7 @@ public static class VanillaContent
 
     static GameObject Projectile(string name, float speed, bool pooled)
     {
-        var go = Asset(name, typeof(MoveTransform), typeof(ProjectileHit), typeof(TeamHolder), typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer));
+        var go = Asset(name, typeof(MoveTransform), typeof(ProjectileHit), typeof(ProjectileSound), typeof(TeamHolder), typeof(Rigidbody), typeof(SphereCollider), typeof(MeshRenderer));
         go.GetComponent<MoveTransform>().selfImpulse = new Vector3(0f, 0f, speed);
         if (pooled) go.AddComponent<PooledProjectile>();
         db.projectiles.Add(go);
