@@ -31,7 +31,7 @@ foreach (var name in args)
     var unit = spawned[0].GetComponent<Unit>();
     Console.WriteLine(name + ": health " + unit.data.health + "/" + unit.data.maxHealth + (unit.data.healthHandler.Invulnerable ? " (invulnerable)" : ""));
     var handler = unit.GetComponentInChildren<HoldingHandler>();
-    foreach (var weapon in new[] { handler.rightObject, handler.leftObject }.Where(w => w))
+    foreach (var weapon in handler ? new[] { handler.rightObject, handler.leftObject }.Where(w => w) : new GameObject[0])
         Console.WriteLine("  weapon " + weapon.name);
     foreach (var item in unit.GetComponentsInChildren<CharacterItem>())
         Console.WriteLine("  prop " + item.name);
@@ -43,9 +43,10 @@ foreach (var name in args)
     foreach (var range in spawned.SelectMany(s => s.GetComponentsInChildren<RangeWeapon>()))
     {
         var projectiles = range.Attack(enemy);
-        Console.WriteLine("  " + range.name + " fired: magazine " + range.Ammo + "/" + range.magSize + ", reload " + range.reloadTime + " s, made " + string.Join(", ", projectiles.Select(p => p.name)));
+        var made = string.Join(", ", projectiles.GroupBy(p => p.name).Select(g => g.Count() + " x " + g.Key));
+        Console.WriteLine("  " + range.name + " fired: magazine " + range.Ammo + "/" + range.magSize + ", reload " + range.reloadTime + " s, made " + made);
         for (int i = 0; i < 30; i++) Frame.Step();
-        foreach (var projectile in projectiles.Where(p => p))
-            Console.WriteLine("    " + projectile.name + " at " + projectile.transform.position);
+        foreach (var projectile in projectiles.Take(3))
+            Console.WriteLine("    " + (projectile ? projectile.name + " at " + projectile.transform.position : "a projectile that is gone"));
     }
 }

@@ -71,7 +71,7 @@ public static class VanillaContent
         var shield = Shield("TowerShield");
 
         // Clothes, each on the bones of its gear.
-        Prop("Ancient_Belt001", UnitRig.GearType.Waist); Prop("Ancient_Belt004", UnitRig.GearType.Waist);
+        Prop("Ancient_Belt001", UnitRig.GearType.Waist); Prop("Ancient_Belt004", UnitRig.GearType.Misc);
         Prop("Ancient_ChestArmor003", UnitRig.GearType.Torso); Prop("Ancient_Helmet004", UnitRig.GearType.Head);
         Prop("Ancient_Shirt002", UnitRig.GearType.Torso); Prop("Halloween_Archer_Glove002", UnitRig.GearType.Arm);
         Prop("Halloween_Archer_Wrist", UnitRig.GearType.Wrist, "Wrist_Bone"); Prop("Medieval_Pants002", UnitRig.GearType.Leg);
@@ -184,8 +184,9 @@ public static class VanillaContent
     // A vehicle: a body with a rigidbody and the given number of active seats.
     static GameObject Vehicle(string name, int seats)
     {
-        var root = Asset(name, typeof(DataHandler), typeof(HealthHandler), typeof(RigidbodyHolder), typeof(MovementHandler), typeof(GravityHandler), typeof(UnitSounds), typeof(EyeSpawner));
+        var root = Asset(name, typeof(DataHandler), typeof(HealthHandler), typeof(RigidbodyHolder), typeof(UnitRig), typeof(MovementHandler), typeof(GravityHandler), typeof(UnitSounds), typeof(EyeSpawner));
         var body = Child(root, "Hip", new Vector3(0f, 1f, 0f), typeof(Rigidbody), typeof(BoxCollider), typeof(MeshRenderer));
+        Child(body, "Torso", new Vector3(0f, 0.5f, 0f), typeof(Rigidbody));
         Child(body, "Head", new Vector3(0f, 1f, 1f), typeof(Rigidbody));
         for (int i = 0; i < seats; i++) Child(body, "Seat" + i, new Vector3(0f, 1.5f, -i), typeof(MountPos));
         // A seat folded away on an inactive part does not count.

@@ -23,6 +23,12 @@ public class DodgeMove : MonoBehaviour
     [NonSerialized] DataHandler data;
     [NonSerialized] RigidbodyHolder allRigs;
 
+    void Start()
+    {
+        var unit = GetComponentInParent<Landfall.TABS.Unit>();
+        if (unit && unit.data) { data = unit.data; allRigs = unit.data.allRigs; }
+    }
+
     /// <summary>
     /// Pushes the rigidbodies of each move away from the attacker: the specific rig of a move, or
     /// the head's body, or every rig of the unit.
