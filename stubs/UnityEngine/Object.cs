@@ -111,10 +111,11 @@ namespace UnityEngine
         public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) { this.name = name; Attach(new Transform()); }
+        public GameObject(string name) { this.name = name; own = (Transform)Attach(new Transform()); }
         public GameObject(string name, params Type[] types) : this(name) { foreach (var t in types) AddComponent(t); }
 
-        public Transform transform { get { return (Transform)components[0]; } }
+        readonly Transform own;
+        public Transform transform { get { return own; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return active; } }
         public bool activeInHierarchy
@@ -200,12 +201,15 @@ namespace UnityEngine
         }
         public static GameObject Find(string name) { return Live.OfType<GameObject>().FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 
+        internal bool dying;
         internal override void Kill()
         {
-            if (destroyed) return;
-            foreach (var t in transform.children.ToArray()) t.gameObject.Kill();
+            if (destroyed || dying) return;
+            dying = true;
+            var own = transform;
+            foreach (var t in own.children.ToArray()) t.gameObject.Kill();
             foreach (var c in components.ToArray()) c.Kill();
-            if (transform.parent != null) transform.parent.children.Remove(transform);
+            if (own.parent != null) own.parent.children.Remove(own);
             base.Kill();
         }
     }
@@ -234,7 +238,8 @@ namespace UnityEngine
         internal override void Kill()
         {
             if (destroyed) return;
-            if (this is Transform && !owner.destroyed) { owner.Kill(); return; }
+            // Destroying a Transform destroys its GameObject, which then removes the Transform last.
+            if (this is Transform && !owner.dying) { owner.Kill(); return; }
             if (this is MonoBehaviour b && b.awoken) Hierarchy.Message(b, "OnDestroy");
             owner.components.Remove(this);
             base.Kill();

@@ -61,6 +61,8 @@ namespace Modernization.Tests
             typeof(UModLoader.UPool).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 
             Load = Start();
+            // The first spawn of every unit, whose notes the diagnostics gate lets through once.
+            if (Load.Ready) SpawnAll(out _);
         }
 
         internal static void Ensure() { if (!Load.Ready) throw new InvalidOperationException("The plug-in did not load:\n" + Load.Log); }

@@ -30,6 +30,7 @@ namespace Modernization.Tests
         [Fact]
         public void ConditionalRangeAimsTileDistancesAtEnemiesAndStopsDelaysWaiting()
         {
+            LoadedGame.Ensure();
             var move = Object.Instantiate((GameObject)UModLoader.ULoader.VDic["moves"]["Fencer_Dodge"]).GetComponent<ConditionalEvent>();
             move.extraRange = 3f;
             PortRuntime.SetConditionalRange(move, 25f);
