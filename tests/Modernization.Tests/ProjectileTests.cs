@@ -101,13 +101,18 @@ namespace Modernization.Tests
         }
 
         [Fact]
-        public void ProjectileWithoutAHitIsNotedAndSkipped()
+        public void ProjectileWithoutAHitIsSkippedUnlessItIsARocket()
         {
             LoadedGame.Ensure();
             var gun = LoadedGame.Spawn(LoadedGame.Blueprint("AK-47"), Team.Red, 300f)[0].GetComponentInChildren<RangeWeapon>();
             gun.ObjectToSpawn = new GameObject("Pellet", typeof(MoveTransform)).MarkAsPrefab();
             var log = LoadedGame.Capture(() => gun.Attack(null));
             Assert.Contains("[unit: AK-47] projectile has no ProjectileHit; EditProjectiles skipped: Pellet", log);
+            gun.ObjectToSpawn = UPool.MyPool.GetObject("rocket");
+            GameObject[] rocket = null;
+            log += LoadedGame.Capture(() => rocket = gun.Attack(null));
+            Assert.Contains("[unit: AK-47] rocket template had no ProjectileHit; added a damage-free one so its EditProjectiles branch can run: Modernization/rocket", log);
+            Assert.Equal(50f, rocket[0].GetComponent<ProjectileHit>().damage);
             Assert.DoesNotContain("failed", log);
         }
     }
