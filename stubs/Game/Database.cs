@@ -27,7 +27,6 @@ public class DatabaseEntity
     [SerializeField] string m_unlockKey = "";
     public Sprite SpriteIcon;
     public DatabaseEntity(DatabaseID guid, string name) { GUID = guid; Name = name; }
-    public string UnlockKey { get { return m_unlockKey; } }
     public void SetSpriteIcon(Sprite icon) { SpriteIcon = icon; }
     public DatabaseEntity ShallowCopy() { return (DatabaseEntity)MemberwiseClone(); }
 }
@@ -93,7 +92,6 @@ namespace DM
         public IEnumerable<GameObject> GetUnitBases() { return bases.ToArray(); }
         public IEnumerable<GameObject> GetProjectiles() { return projectiles.ToArray(); }
         public UnitBlueprint GetUnitBlueprint(DatabaseID id) { return m_unitBlueprints.TryGetValue(id, out var b) ? b : null; }
-        public Faction GetFaction(DatabaseID id) { return m_factions.TryGetValue(id, out var f) ? f : null; }
         public void Add(UnitBlueprint blueprint) { m_unitBlueprints.Add(blueprint.Entity.GUID, blueprint); }
         internal void Add(Faction faction) { m_factions.Add(faction.Entity.GUID, faction); }
         /// <summary>Stand-in only: takes a vanilla blueprint out of the database, as a game without it would be, and puts it back.</summary>

@@ -13,8 +13,6 @@ public class VoiceBundle : ScriptableObject { public string VocalRef; }
 [Serializable]
 public class PropItemData
 {
-    public Vector3 m_positionOffset;
-    public Color m_color = Color.white;
     public PropItemData() { }
 }
 
@@ -26,16 +24,8 @@ public class HealthHandler : MonoBehaviour
     [NonSerialized] readonly List<Action> dieActions = new List<Action>();
     [NonSerialized] bool invulnerable, dead;
     public bool Invulnerable { get { return invulnerable; } }
-    public bool Dead { get { return dead; } }
     public void SetInvulnerable(bool value) { invulnerable = value; }
     public void AddDieAction(Action action) { dieActions.Add(action); }
-    public void TakeDamage(float damage)
-    {
-        var data = GetComponentInParent<DataHandler>();
-        if (invulnerable || dead || !data) return;
-        data.health -= damage;
-        if (data.health <= 0f) Die();
-    }
     public void Die()
     {
         if (dead) return;

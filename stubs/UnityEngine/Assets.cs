@@ -38,10 +38,8 @@ namespace UnityEngine
         public Texture mainTexture;
         public bool HasProperty(string name) { return properties.ContainsKey(name); }
         public void SetFloat(string name, float value) { properties[name] = value; }
-        public float GetFloat(string name) { return properties.TryGetValue(name, out var v) && v is float f ? f : 0f; }
         public void SetColor(string name, Color value) { properties[name] = value; }
         public Color GetColor(string name) { return properties.TryGetValue(name, out var v) && v is Color c ? c : Color.black; }
-        public void EnableKeyword(string keyword) { properties["keyword:" + keyword] = true; }
     }
 
     public class Mesh : Object
@@ -65,7 +63,6 @@ namespace UnityEngine
             triangles[submesh] = indices.ToArray();
             if (calculateBounds) RecalculateBounds();
         }
-        public int[] GetTriangles(int submesh) { return triangles[submesh].ToArray(); }
         public void RecalculateBounds()
         {
             if (vertices.Length == 0) { bounds = new Bounds(); return; }

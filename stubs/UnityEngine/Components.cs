@@ -16,10 +16,7 @@ namespace UnityEngine.Events
     [Serializable]
     public class UnityEvent
     {
-        [NonSerialized] readonly List<Action> listeners = new List<Action>();
-        public void AddListener(Action call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+        public void Invoke() { }
     }
 }
 
@@ -75,7 +72,6 @@ namespace UnityEngine
         public Rendering.LightProbeUsage lightProbeUsage;
         public bool allowOcclusionWhenDynamic = true;
         public int rendererPriority;
-        public int sortingOrder;
     }
 
     public class MeshRenderer : Renderer { }
@@ -84,7 +80,6 @@ namespace UnityEngine
     {
         public Transform[] bones = new Transform[0];
         public Mesh sharedMesh;
-        public Transform rootBone;
     }
     public class TrailRenderer : Renderer
     {
@@ -96,7 +91,7 @@ namespace UnityEngine
         public LineAlignment alignment;
     }
     public class LineRenderer : Renderer { public float startWidth = 1f, endWidth = 1f; public Color startColor = Color.white, endColor = Color.white; }
-    public class ParticleSystemRenderer : Renderer { public Mesh mesh; public Material trailMaterial; }
+    public class ParticleSystemRenderer : Renderer { }
 
     public class ParticleSystem : Component
     {
@@ -117,12 +112,10 @@ namespace UnityEngine
             isPlaying = true; timesPlayed++; emissionCount++;
             if (withChildren) foreach (var child in GetComponentsInChildren<ParticleSystem>(true)) if (child != this) { child.isPlaying = true; child.timesPlayed++; }
         }
-        public void Stop() { isPlaying = false; }
         public void Emit(int count) { emissionCount += count; }
 
         public MainModule main { get { return new MainModule(this); } }
         public CollisionModule collision { get { return new CollisionModule(this); } }
-        public EmissionModule emission { get { return new EmissionModule(this); } }
 
         // Modules write straight through to their particle system.
         public struct MainModule
@@ -131,9 +124,7 @@ namespace UnityEngine
             internal MainModule(ParticleSystem system) { s = system; }
             public float startSizeMultiplier { get { return s.startSize; } set { s.startSize = value; } }
             public MinMaxCurve startSize { get { return new MinMaxCurve(s.startSize); } set { s.startSize = value.constant; } }
-            public float startLifetimeMultiplier { get { return s.startLifetime; } set { s.startLifetime = value; } }
             public MinMaxCurve startLifetime { get { return new MinMaxCurve(s.startLifetime); } set { s.startLifetime = value.constant; } }
-            public float startSpeedMultiplier { get { return s.startSpeed; } set { s.startSpeed = value; } }
             public MinMaxCurve startSpeed { get { return new MinMaxCurve(s.startSpeed); } set { s.startSpeed = value.constant; } }
             public float simulationSpeed { get { return s.simulationSpeed; } set { s.simulationSpeed = value; } }
             public bool loop { get { return s.loop; } set { s.loop = value; } }
@@ -148,12 +139,6 @@ namespace UnityEngine
             public float colliderForce { get { return s.collisionColliderForce; } set { s.collisionColliderForce = value; } }
             public bool enableDynamicColliders { get { return s.collisionDynamic; } set { s.collisionDynamic = value; } }
             public LayerMask collidesWith { get { return s.collidesWith; } set { s.collidesWith = value; } }
-        }
-        public struct EmissionModule
-        {
-            readonly ParticleSystem s;
-            internal EmissionModule(ParticleSystem system) { s = system; }
-            public bool enabled { get { return s.emissionCount >= 0; } set { } }
         }
         public struct MinMaxCurve
         {
@@ -189,23 +174,20 @@ namespace UnityEngine
         bool on = true;
         public bool enabled { get { return on; } set { on = value; } }
         public bool isTrigger;
-        public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
     }
     public class BoxCollider : Collider { public Vector3 size = Vector3.one, center; }
     public class SphereCollider : Collider { public float radius = 0.5f; public Vector3 center; }
     public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2f; }
-    public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
+    public class MeshCollider : Collider { public Mesh sharedMesh; }
 
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
 
     public class Rigidbody : Component
     {
         public bool isKinematic, freezeRotation, detectCollisions = true, useGravity = true;
         public float mass = 1f, drag, angularDrag = 0.05f;
-        public Vector3 velocity, angularVelocity, inertiaTensor = Vector3.one, centerOfMass;
+        public Vector3 velocity, inertiaTensor = Vector3.one;
         public Quaternion inertiaTensorRotation = Quaternion.identity;
-        public RigidbodyConstraints constraints;
         public Vector3 position { get { return transform.position; } set { transform.position = value; } }
         public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
         // Forces change the velocity only; nothing integrates it.
@@ -219,7 +201,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, playOnAwake = true;
+        public bool loop;
         public float volume = 1f, pitch = 1f, spatialBlend;
         [NonSerialized] public int timesPlayed;
         public void Play() { timesPlayed++; }

@@ -34,7 +34,6 @@ namespace UnityEngine
 
         public virtual string name { get { return objectName; } set { objectName = value ?? ""; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
         public override int GetHashCode() { return id; }
         public override bool Equals(object other) { return other is Object o ? this == o : other == null && !Alive(this); }
@@ -126,7 +125,6 @@ namespace UnityEngine
                 return !destroyed;
             }
         }
-        public bool isStatic { get; set; }
 
         /// <summary>Stand-in only: marks a hierarchy as a prefab asset, which keeps its own active flag but never runs.</summary>
         public GameObject MarkAsPrefab() { prefab = true; return this; }
@@ -266,7 +264,6 @@ namespace UnityEngine
     {
         [NonSerialized] internal bool awoken, started;
         public void Invoke(string methodName, float time) { Frame.Later(Time.time + time, () => { if (this) Hierarchy.Message(this, methodName); }); }
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public sealed class Transform : Component, IEnumerable
@@ -324,7 +321,6 @@ namespace UnityEngine
             get { var p = parentTransform != null ? parentTransform.lossyScale : Vector3.one; return Vector3.Scale(p, localScale); }
         }
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
         public Vector3 right { get { return rotation * Vector3.right; } }
         public Vector3 up { get { return rotation * Vector3.up; } }
@@ -335,14 +331,11 @@ namespace UnityEngine
             var s = lossyScale;
             return new Vector3(Div(local.x, s.x), Div(local.y, s.y), Div(local.z, s.z));
         }
-        public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
         public void SetPositionAndRotation(Vector3 p, Quaternion r) { position = p; rotation = r; }
         public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
         public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-        public void Translate(Vector3 translation) { position += translation; }
         public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position); }
         public void LookAt(Transform target) { LookAt(target.position); }
-        public bool IsChildOf(Transform other) { for (var t = this; t != null; t = t.parentTransform) if (t == other) return true; return false; }
     }
 
     public static class Resources
@@ -399,7 +392,6 @@ namespace UnityEngine
                     foreach (var f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                         if (!f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType) && !f.IsInitOnly)
                             f.SetValue(pair.Value, CopyValue(f.GetValue(pair.Key), map));
-                if (pair.Key is Behaviour b) ((Behaviour)pair.Value).SetEnabledQuietly(b.enabled);
             }
         }
 
@@ -463,15 +455,5 @@ namespace UnityEngine
                 return;
             }
         }
-    }
-
-    internal static class BehaviourExtensions
-    {
-        internal static void SetEnabledQuietly(this Behaviour b, bool value) { BehaviourState.Set(b, value); }
-    }
-    static class BehaviourState
-    {
-        static readonly FieldInfo field = typeof(Behaviour).GetField("isEnabled", BindingFlags.Instance | BindingFlags.NonPublic);
-        internal static void Set(Behaviour b, bool value) { field.SetValue(b, value); }
     }
 }
