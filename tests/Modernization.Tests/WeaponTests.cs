@@ -27,6 +27,11 @@ namespace Modernization.Tests
             Assert.NotEmpty(copies);
             Assert.All(copies, copy => Assert.Null(copy.GetComponentInChildren<PooledProjectile>(true)));
 
+            // The flamethrower's sounds lie in the category the plug-in registers.
+            var flamer = Gun(all[LoadedGame.Blueprint("Flamethrower")]);
+            Assert.NotNull(ServiceLocator.GetService<SoundPlayer>().PlaySoundEffect(flamer.SoundRef, 1f, Vector3.zero, SoundEffectVariations.MaterialType.Default));
+            Assert.Equal(flamer.SoundRef, UModLoader.UPool.MyPool.GetObject("Flamethrow").GetComponent<PlaySoundEffect>().SoundRef);
+
             var musket = (GameObject)UModLoader.ULoader.VDic["weapons"]["Musket"];
             var vanilla = Gun(LoadedGame.Spawn(LoadedGame.Vanilla("Musketeer"), Team.Blue));
             Assert.Null(vanilla.GetComponent<LegacyMagazine>());
