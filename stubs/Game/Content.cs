@@ -17,7 +17,6 @@ public static class VanillaContent
     {
         var content = new ContentDatabase();
         db = content.LandfallContentDatabase;
-        var material = new Material(Shader.Find("Standard")) { name = "Vanilla" };
 
         // Unit bases; the database list keeps the catapult at legacy index 4, the others are found by name.
         var humanoid = Humanoid("Humanoid_1");
