@@ -54,17 +54,12 @@ namespace UnityEngine
 
         internal virtual void Kill() { destroyed = true; Live.Remove(this); }
 
-        public static T Instantiate<T>(T original) where T : Object { return (T)Copy(original, null, null, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Copy(original, parent, null, null, false); }
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Copy(original, parent, null, null, worldPositionStays); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Copy(original, null, position, rotation, true); }
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Copy(original, parent, position, rotation, true); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Copy(original, null, null, null); }
+        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Copy(original, parent, null, null); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Copy(original, null, position, rotation); }
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Copy(original, parent, position, rotation); }
 
-        public static T[] FindObjectsOfType<T>() where T : Object
-        { return Live.OfType<T>().Where(o => !(o is Component c) || c.gameObject.activeInHierarchy).ToArray(); }
-        public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
-
-        static Object Copy(Object original, Transform parent, Vector3? position, Quaternion? rotation, bool worldPositionStays)
+        static Object Copy(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             if (!original) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original is Component c ? c.gameObject : original as GameObject;
@@ -81,7 +76,7 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object>();
             var root = Hierarchy.Clone(source, map);
             root.name = source.name + "(Clone)";
-            if (parent) root.transform.SetParent(parent, worldPositionStays && position == null ? true : false);
+            if (parent) root.transform.SetParent(parent, false);
             if (position != null) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
             else if (!parent) { root.transform.localPosition = source.transform.localPosition; root.transform.localRotation = source.transform.localRotation; }
             Hierarchy.CopyFields(map);
@@ -197,7 +192,6 @@ namespace UnityEngine
             }
             return go;
         }
-        public static GameObject Find(string name) { return Live.OfType<GameObject>().FirstOrDefault(g => g.name == name && g.activeInHierarchy); }
 
         internal bool dying;
         internal override void Kill()
