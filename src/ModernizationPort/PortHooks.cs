@@ -3,8 +3,8 @@ using UnityEngine;
 
 namespace ModernizationPort {
 	/// <summary>
-	/// Harmony patch on the game's equip of one weapon: an owned unit's ranged weapon first gets its
-	/// private projectile copy, then the weapon edits run.
+	/// Harmony patch on the game's equip of one weapon: the weapon edits run first, then an owned
+	/// unit's ranged weapon gets a private copy of the projectile it fires after those edits.
 	/// </summary>
 	[HarmonyLib.HarmonyPatch (typeof (Landfall.TABS.UnitBlueprint), "SetWeapon")]
 	static class WeaponHook {
@@ -13,8 +13,8 @@ namespace ModernizationPort {
 			if (!PortPlugin.Ready || !PortRuntime.Owns (unit) || !__result) return;
 			try {
 				var range = __result.GetComponent<RangeWeapon> ();
-				if (range) PortRuntime.IsolateProjectile (range, unit);
 				PortPlugin.Manager.EditWeapons (__result, hand, team, unit, __result.GetComponent<MeleeWeapon> (), range, null);
+				if (range) PortRuntime.IsolateProjectile (range, unit);
 			} catch (Exception e) { PortPlugin.Report ("Weapon setup for " + unit.unitBlueprint.Entity.Name, e); }
 		}
 	}

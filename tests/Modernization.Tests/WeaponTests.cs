@@ -22,10 +22,10 @@ namespace Modernization.Tests
             Assert.Equal("Modernization/ak47", ak.SoundRef);
             Assert.NotNull(ak.GetComponent<MuzzleFlash>());
             Assert.Contains(ak.GetComponentsInChildren<PortVisual>(), v => v.name == "/guns/Ak-47");
-            // Each owned ranged weapon first gets a private copy of its pooled projectile.
+            // The AK-47's block points it at the template's pooled projectile; it fires a private copy.
             var copies = ak.GetComponentInParent<Unit>().GetComponent<PortUnitState>().ProjectilePrefabs;
-            Assert.NotEmpty(copies);
-            Assert.All(copies, copy => Assert.Null(copy.GetComponentInChildren<PooledProjectile>(true)));
+            Assert.Contains(ak.ObjectToSpawn, copies);
+            Assert.Null(ak.ObjectToSpawn.GetComponentInChildren<PooledProjectile>(true));
 
             // The flamethrower's sounds lie in the category the plug-in registers.
             var flamer = Gun(all[LoadedGame.Blueprint("Flamethrower")]);
@@ -60,6 +60,7 @@ namespace Modernization.Tests
             Assert.Equal(Team.Red, akShot[0].GetComponent<TeamHolder>().team);
             Assert.Same(enemy, akShot[0].GetComponent<TeamHolder>().target);
             Assert.Equal(50f, akShot[0].GetComponent<ProjectileHit>().damage);
+            Assert.Null(akShot[0].GetComponentInChildren<PooledProjectile>(true));
             Assert.Contains(akShot[0].GetComponentsInChildren<MeshFilter>(), m => m.sharedMesh.name == "Modernization/heavybullet");
             // The projectile flies until it reaches the ground, where its hit is done.
             for (int i = 0; i < 600 && !akShot[0].GetComponent<ProjectileHit>().done; i++) Frame.Step();
