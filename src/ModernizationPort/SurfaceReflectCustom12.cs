@@ -20,7 +20,7 @@ public class SurfaceReflectCustom12 : SurfaceReflect
         // The trail skips two frames, so it does not hit the same surface again right away.
         if (rayTrail) rayTrail.ignoredFrames = 2;
 
-        PlaySlice(hit.point, Quaternion.LookRotation(projectile.transform.position));
+        PlaySlice(hit.point, Quaternion.LookRotation(projectile.transform.forward));
         return true;
     }
 

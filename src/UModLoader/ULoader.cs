@@ -146,13 +146,14 @@ namespace UModLoader
             catch { table.Remove(entity.Entity.GUID); throw; }
         }
         /// <summary>
-        /// Undoes every created unit and faction: removes their GUIDs from both maps, destroys the
-        /// objects and clears the tracking lists. It does nothing before Prepare has run.
+        /// Undoes every created unit and faction: takes the units out of every faction's array,
+        /// removes their GUIDs from both maps, destroys the objects and clears the tracking lists. It does nothing before Prepare has run.
         /// </summary>
         internal static void Rollback()
         {
             if (Content == null) return;
             var assets = (System.Collections.IDictionary)HarmonyLib.AccessTools.Field(Content.AssetLoader.GetType(), "m_nonStreamableAssets").GetValue(Content.AssetLoader);
+            foreach (var faction in Native.GetFactions()) if (faction) faction.Units = faction.Units.Except(CreatedUnits).ToArray();
             foreach (var unit in CreatedUnits) { ((System.Collections.IDictionary)HarmonyLib.AccessTools.Field(typeof(LandfallContentDatabase), "m_unitBlueprints").GetValue(Native)).Remove(unit.Entity.GUID); assets.Remove(unit.Entity.GUID); UnityEngine.Object.Destroy(unit); }
             foreach (var faction in CreatedFactions) { ((System.Collections.IDictionary)HarmonyLib.AccessTools.Field(typeof(LandfallContentDatabase), "m_factions").GetValue(Native)).Remove(faction.Entity.GUID); assets.Remove(faction.Entity.GUID); UnityEngine.Object.Destroy(faction); }
             CreatedUnits.Clear(); CreatedFactions.Clear(); Names.Clear();

@@ -38,6 +38,14 @@ namespace Modernization.Tests
             Assert.Same(musket.GetComponent<RangeWeapon>().ObjectToSpawn, vanilla.ObjectToSpawn);
             Assert.Empty(musket.GetComponentsInChildren<PortVisual>(true));
             Assert.NotNull(vanilla.ObjectToSpawn.GetComponent<PooledProjectile>());
+            // The grenade throwers dress private copies of the rounds they take from templates.
+            foreach (var thrower in new[] { "Bomb_Throw", "BoulderThrow" })
+                Assert.Empty(((GameObject)UModLoader.ULoader.VDic["weapons"][thrower]).GetComponent<RangeWeapon>().ObjectToSpawn.GetComponentsInChildren<PortVisual>(true));
+
+            // Each possession camera sits on its gun, wherever the unit stands.
+            var cameras = all.Values.SelectMany(s => s[0].GetComponentsInChildren<PossesionCamera>()).Where(c => c.GetComponentInParent<Weapon>()).ToArray();
+            Assert.NotEmpty(cameras);
+            Assert.All(cameras, c => Assert.InRange(Vector3.Distance(c.transform.position, c.transform.parent.position), 0f, 0.5f));
         }
 
         [Fact]
@@ -107,6 +115,7 @@ namespace Modernization.Tests
             Assert.Equal("Modernization/Small Calliber Bullet hit", shield.sliceEffect.name);
             var projectile = new GameObject("Bullet", typeof(MoveTransform), typeof(RaycastTrail));
             projectile.GetComponent<MoveTransform>().velocity = new Vector3(0f, 0f, 100f);
+            projectile.transform.position = new Vector3(5f, 0f, 0f);
             int Slices() { return Resources.FindObjectsOfTypeAll<Explosion>().Count(e => e.name == "Modernization/Small Calliber Bullet hit(Clone)"); }
             int before = Slices();
             Assert.True(shield.DoEffect(new HitData { point = Vector3.one }, projectile));
@@ -114,6 +123,8 @@ namespace Modernization.Tests
             Assert.InRange(velocity, -100f, -10f);
             Assert.Equal(2, projectile.GetComponent<RaycastTrail>().ignoredFrames);
             Assert.Equal(before + 1, Slices());
+            // The slice faces the way the projectile travelled.
+            Assert.All(Resources.FindObjectsOfTypeAll<Explosion>().Where(e => e.name == "Modernization/Small Calliber Bullet hit(Clone)"), e => Assert.Equal(projectile.transform.forward, e.transform.forward));
 
             shield.enabled = false;
             Assert.False(shield.DoEffect(new HitData(), projectile));

@@ -485,14 +485,14 @@ public partial class UManager
 			range.auto = true;
 			range.reTargetPerShot = false;
 			range.useRandomDelay = false;
-			// The anchor's local position is set while it has no parent, so these values are world
-			// coordinates. SetParent keeps world pose by default, which turns them into whatever
-			// local offset preserves that world spot. The result depends on where the weapon is
-			// when this runs.
+			// The anchor's local pose is the weapon's local pose plus an offset, so it is first
+			// placed under the weapon's parent without moving those values. SetParent then keeps
+			// that world pose as it moves the anchor under the weapon.
 			var cameraAnchor = new GameObject
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0.1f, weapon.gameObject.transform.localPosition.y + 0.135f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			// The possession camera sits on the anchor, giving a first-person view from just above
 			// the gun.
@@ -567,6 +567,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0.1f, weapon.gameObject.transform.localPosition.y + 0.135f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.AddComponent<Light>().type = LightType.Spot;
@@ -819,9 +820,10 @@ public partial class UManager
 			var explosive = BoulderThrowArc() ?? LegacyTemplates.Weapon(49).GetComponent<RangeWeapon>().ObjectToSpawn;
 			if ((bool)explosive)
 			{
-				// The projectile object is assigned by reference and edited in place. Any other
-				// weapon that spawns this same object gets the mesh, force and despawn changes
-				// too.
+				// A private copy of the projectile is edited, kept with the unit, so the template's
+				// own weapons keep their round.
+				explosive = UPool.MyPool.ClonePrivate(explosive);
+				PortRuntime.Ensure<PortUnitState>(unit.gameObject).ProjectilePrefabs.Add(explosive);
 				range.ObjectToSpawn = explosive;
 				// MeshColliders are removed before the grenade model is attached, so the bundle's
 				// own colliders (if any) stay.
@@ -913,6 +915,10 @@ public partial class UManager
 			var explosive = template ? template.GetComponentInChildren<RangeWeapon>().ObjectToSpawn : null;
 			if ((bool)explosive)
 			{
+				// As in the fragmentation grenade block, a private copy kept with the unit is
+				// edited, not template 49's own round.
+				explosive = UPool.MyPool.ClonePrivate(explosive);
+				PortRuntime.Ensure<PortUnitState>(unit.gameObject).ProjectilePrefabs.Add(explosive);
 				range.ObjectToSpawn = explosive;
 				ObviZa.SetBundleObject(explosive, directory + "/guns/smoke grenade", 0.1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "/guns/smoke grenade");
 				foreach (MeshCollider meshCollider in explosive.GetComponentsInChildren<MeshCollider>())
@@ -1151,8 +1157,8 @@ public partial class UManager
 			range.SoundRef = "Modernization/grenadelauncher";
 			range.shootRecoil = 15.5f;
 			range.torsoRecoil = 3.5f;
-			// Grenades come from template 49's projectile, so the template's round, including any
-			// edits made to that object elsewhere, is what this fires.
+			// Grenades come from template 49's projectile, so the template's own round is what
+			// this fires.
 			weapon.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = LegacyTemplates.Weapon(49).GetComponentInChildren<RangeWeapon>().ObjectToSpawn;
 			weapon.GetComponent<HoldingAnimation>().animationHoldingData = ((GameObject)ULoader.VDic["weapons"]["Chukonu"]).GetComponentInChildren<HoldingAnimation>().animationHoldingData;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
@@ -1319,12 +1325,13 @@ public partial class UManager
 			range.maxRange = 150f;
 			weapon.GetComponent<Weapon>().maxAngle = 360f;
 			range.spread = 1.5f;
-			// Same camera anchor rule as the P90: these are world values until SetParent keeps
-			// that world pose.
+			// Same camera anchor rule as the P90: these are values local to the weapon's parent
+			// until SetParent keeps that world pose.
 			var cameraAnchor = new GameObject
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x, weapon.gameObject.transform.localPosition.y + 0.21f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.25f, 7f, 6f);
@@ -1366,6 +1373,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x, weapon.gameObject.transform.localPosition.y + 0.21f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			// The paratrooper variant sits at (0.25, 0, 0) instead of (0.25, 7, 6), so the two
@@ -1412,6 +1420,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0.1f, weapon.gameObject.transform.localPosition.y + 0.15f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.35f, 0f, 0f);
@@ -1454,6 +1463,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0.1f, weapon.gameObject.transform.localPosition.y + 0.15f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.35f, 0f, 0f);
@@ -1496,6 +1506,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.22f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 3f, 8f);
@@ -1550,6 +1561,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.22f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 0f, 0f);
@@ -1598,6 +1610,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.1485f, weapon.gameObject.transform.localPosition.z + 0.001f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 5f, 8f);
@@ -1639,6 +1652,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.1485f, weapon.gameObject.transform.localPosition.z + 0.001f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 0f, 0f);
@@ -1871,6 +1885,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.05f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.LookTowardsTarget;
@@ -1932,6 +1947,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.05f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.LookTowardsTarget;
@@ -1944,6 +1960,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x, weapon.gameObject.transform.localPosition.y + 0.125f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;
@@ -2024,6 +2041,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x, weapon.gameObject.transform.localPosition.y + 0.1f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;
@@ -2066,6 +2084,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.22f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 6f, 7f);
@@ -2115,6 +2134,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + 0f, weapon.gameObject.transform.localPosition.y + 0.22f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponentInChildren<Holdable>().holdableData.relativePosition = new Vector3(0.3f, 0f, 0f);
@@ -2174,6 +2194,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + -0.02f, weapon.gameObject.transform.localPosition.y + 0.09f, weapon.gameObject.transform.localPosition.z + -0.0175f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;
@@ -2224,6 +2245,7 @@ public partial class UManager
 			{
 				transform = { localPosition = new Vector3(weapon.gameObject.transform.localPosition.x + -0.015f, weapon.gameObject.transform.localPosition.y + 0.1f, weapon.gameObject.transform.localPosition.z + 0f), localRotation = weapon.transform.localRotation }
 			};
+			cameraAnchor.transform.SetParent(weapon.transform.parent, false);
 			cameraAnchor.transform.SetParent(weapon.transform);
 			cameraAnchor.AddComponent<PossesionCamera>();
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;

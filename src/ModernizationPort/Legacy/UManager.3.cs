@@ -1357,11 +1357,11 @@ namespace ModernizationPort.Legacy
                 MeshCollider[] newcolliders = unit.gameObject.GetComponentsInChildren<MeshCollider>();
                 for (int i = 0; i < newcolliders.Length; i++)
                 {
-                    UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                    obs2s.carving = true;
-                    obs2s.carveOnlyStationary = true;
                     newcolliders[i].gameObject.layer = 9;
                 }
+                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obs2s.carving = true;
+                obs2s.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
