@@ -291,6 +291,8 @@ namespace ModernizationPort {
 
 	public sealed class PortProjectile : MonoBehaviour { }
 
+	public sealed class PortVisual : MonoBehaviour { }
+
 	public static class PortRuntime {
 		internal static bool Owns (Landfall.TABS.UnitBlueprint blueprint)
 		{ return blueprint && blueprint.Entity != null && UModLoader.ULoader.Names.ContainsKey (blueprint.Entity.GUID); }

@@ -1,6 +1,3 @@
-using ModernizationPort.Legacy;
-using UnityEngine;
-
 namespace ModernizationPort
 {
 	/// <summary>

@@ -1,8 +1,3 @@
-using ModernizationPort;
-using HarmonyLib;
-using UnityEngine;
-using UnityEngine.Rendering;
-using UnityEngine.Events;
 namespace UModLoader
 {
 	/// <summary>

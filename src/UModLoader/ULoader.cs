@@ -299,5 +299,4 @@ namespace UModLoader
             for (int i = 0; i < unitsToSpawn.Length; i++) { var blueprint = unitsToSpawn[i]; if (blueprint) ModernizationPort.PortRuntime.SpawnNative(blueprint, transform.position, transform.rotation, holder.team); }
         }
     }
- }
- namespace ModernizationPort { public sealed class PortVisual : UnityEngine.MonoBehaviour { } }
+}
