@@ -13,10 +13,10 @@ public class BulletCase : MonoBehaviour
         rangeWeapon = GetComponent<RangeWeapon>();
         // Nothing is registered without this child, or when it lacks a ParticleSystem or the
         // weapon is missing.
-        var bc = FindChildRecursive(transform, "FX_Bullet_Shells_01");
-        if (!bc) return;
+        var shells = FindChildRecursive(transform, "FX_Bullet_Shells_01");
+        if (!shells) return;
 
-        bulletCase = bc.GetComponent<ParticleSystem>();
+        bulletCase = shells.GetComponent<ParticleSystem>();
         if (bulletCase && rangeWeapon)
             rangeWeapon.AddShootAction(Play);
     }

@@ -11,10 +11,10 @@ public class BulletCase2 : MonoBehaviour
     {
         rangeWeapon = GetComponent<RangeWeapon>();
         // The name must match exactly, case included; a missing child leaves the component idle.
-        var bc2 = FindChildRecursive(transform, "Bullet_Shell_FX");
-        if (!bc2) return;
+        var shells = FindChildRecursive(transform, "Bullet_Shell_FX");
+        if (!shells) return;
 
-        bulletCase2 = bc2.GetComponent<ParticleSystem>();
+        bulletCase2 = shells.GetComponent<ParticleSystem>();
         if (bulletCase2 && rangeWeapon)
             rangeWeapon.AddShootAction(Play);
     }

@@ -302,7 +302,7 @@ namespace ModernizationPort
         /// The original renderers are hidden before any bone is found. If no bone is found, they
         /// stay hidden and the method throws.
         /// </summary>
-        public static void SetBundleObjecToBone(GameObject go,string bundleKey,float scale,Vector3? rotation,Vector3? position,string name,UnitRig.GearType gear,UnitRig.EquipType equip)
+        public static void SetBundleObjectToBone(GameObject go,string bundleKey,float scale,Vector3? rotation,Vector3? position,string name,UnitRig.GearType gear,UnitRig.EquipType equip)
         {
             SetMeshRenderers(go,false);
             var anchors=new List<Transform>();

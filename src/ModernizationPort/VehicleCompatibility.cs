@@ -14,7 +14,7 @@ internal static class VehicleCompatibility
     {
         // Seats already counted as active; a blueprint needing none is left untouched.
         int required = RuntimeCompatibilityRules.RequiredSeats(
-            blueprint.UnitRiders, r => (bool)r);
+            blueprint.UnitRiders, r => r);
         if (required == 0) return;
         if (!blueprint.UnitBase)
             throw new InvalidOperationException("Vehicle base unavailable: " + blueprint.Entity.Name);

@@ -129,7 +129,7 @@ namespace UModLoader
             var unlockKey = HarmonyLib.AccessTools.Field(typeof(DatabaseEntity), "m_unlockKey");
             // The unlock key is cleared so the new entity is not tied to the template's unlock.
             unlockKey.SetValue(entity, "");
-            HarmonyLib.AccessTools.Field(((object)owner).GetType(), "m_entity").SetValue(owner, entity);
+            HarmonyLib.AccessTools.Field(owner.GetType(), "m_entity").SetValue(owner, entity);
             // Names.Add throws on a duplicate GUID, so creating two items of one kind with the
             // same name fails here.
             Names.Add(entity.GUID, name);

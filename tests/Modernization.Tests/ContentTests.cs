@@ -70,7 +70,7 @@ namespace Modernization.Tests
 
             // A skin whose bones carry the original names takes the model on those bones; Left keeps the first.
             var boots = UnityEngine.Object.Instantiate((GameObject)ULoader.VDic["clothes"]["executioner_Boots001"]);
-            ObviZa.SetBundleObjecToBone(boots, "Modernization/clothes/Militaryvest2", 1f, null, null, "Vest", UnitRig.GearType.Foot, UnitRig.EquipType.Left);
+            ObviZa.SetBundleObjectToBone(boots, "Modernization/clothes/Militaryvest2", 1f, null, null, "Vest", UnitRig.GearType.Foot, UnitRig.EquipType.Left);
             Assert.Equal(new[] { "M_Foot_Right" }, boots.GetComponentsInChildren<PortVisual>().Select(v => v.transform.parent.name));
         }
 

@@ -60,11 +60,11 @@ public class FlameMovement : MonoBehaviour
     private void OnTriggerEnter(Collider col)
     {
         var unit = col.transform.root.GetComponent<Unit>();
-        var teamHolder2 = col.GetComponent<TeamHolder>();
+        var hitTeamHolder = col.GetComponent<TeamHolder>();
         // Allies are matched by the root Unit's team or by a TeamHolder on the hit collider; a
         // flame without a TeamHolder hits everything.
         bool isSameTeam = (teamHolder && unit && unit.data.team == teamHolder.team) ||
-                          (teamHolder && teamHolder2 && teamHolder2.team == teamHolder.team);
+                          (teamHolder && hitTeamHolder && hitTeamHolder.team == teamHolder.team);
         if (isSameTeam) return;
 
         // Checked after the team filter so the payload is released once, on the first non-ally

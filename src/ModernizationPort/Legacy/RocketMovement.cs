@@ -33,23 +33,23 @@ namespace ModernizationPort.Legacy
 		{
 			counter += UnityEngine.Time.deltaTime;
 			if (target) targetPos = target.position;
-			// Angle is 0..180, so dot runs from 1 facing the target down to 0 facing away, then is
+			// Angle is 0..180, so influence runs from 1 facing the target down to 0 facing away, then is
 			// clamped to 0.3; a rocket turned fully around still moves at 30% speed instead of
 			// stalling.
-			float dot = UnityEngine.Mathf.Clamp(1f - UnityEngine.Vector3.Angle(transform.forward, targetPos - transform.position) / 180f, 0.3f, 1f);
+			float influence = UnityEngine.Mathf.Clamp(1f - UnityEngine.Vector3.Angle(transform.forward, targetPos - transform.position) / 180f, 0.3f, 1f);
 			UnityEngine.Quaternion rotation = UnityEngine.Quaternion.LookRotation(targetPos - transform.position);
 			// Lerp factor rotSpeed * deltaTime: 4.5 at 60 fps closes about 7.5% of the remaining
 			// angle per frame.
 			transform.rotation = UnityEngine.Quaternion.Lerp(transform.rotation, rotation, rotSpeed * UnityEngine.Time.deltaTime);
-			transform.position += transform.forward * speed * dot * forceCurve.Evaluate(counter) * UnityEngine.Time.deltaTime;
+			transform.position += transform.forward * speed * influence * forceCurve.Evaluate(counter) * UnityEngine.Time.deltaTime;
 		}
 		private void OnTriggerEnter(UnityEngine.Collider col)
 		{
 			Landfall.TABS.Unit unit = col.transform.root.GetComponent<Landfall.TABS.Unit>();
-			TeamHolder hit = col.GetComponent<TeamHolder>();
+			TeamHolder hitTeamHolder = col.GetComponent<TeamHolder>();
 			// Colliders of the rocket's own team are ignored, both units found through the hit's
 			// root and objects carrying a TeamHolder with the same team.
-			if (teamHolder && ((unit && unit.data.team == teamHolder.team) || (hit && hit.team == teamHolder.team))) return;
+			if (teamHolder && ((unit && unit.data.team == teamHolder.team) || (hitTeamHolder && hitTeamHolder.team == teamHolder.team))) return;
 			// Checked after the team filter so one frame with several enemy overlaps spawns
 			// objectToSpawn only once before Destroy takes effect.
 			if (done) return;

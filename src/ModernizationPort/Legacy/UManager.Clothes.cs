@@ -55,7 +55,7 @@ namespace ModernizationPort.Legacy
 			{
 				// The F16 is attached to a bone with GearType.Back and zero offset. The
 				// helicopters use SetBundleObject without a bone.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/vehicles/f16plane", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Militaryhelmet4", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/vehicles/f16plane", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Militaryhelmet4", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 				// One die action is registered per matching item. A unit with several Misc items
 				// gets a model and a die action for each of them. The closure captures cloth, so
 				// it only touches this item's hierarchy.
@@ -212,14 +212,14 @@ namespace ModernizationPort.Legacy
 				// The standard Militaryhelmet4 fit is scale 0.105 with offset (0, -0.075, 0.0525).
 				// The same numbers are copied into every unit that wears this helmet, so changing
 				// the fit means changing every copy.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag15 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 2;
 			if (flag15)
 			{
 				// The standard vest fit is scale 1.05, no rotation, and offset (0, -0.25, -0.05).
 				// It is repeated for each rifle unit that wears Militaryvest2.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			// Indices 1, 3, 5 and 6 of this unit all get the same tint, with the largest component
 			// in red (0.42, 0.38, 0.21).
@@ -278,12 +278,12 @@ namespace ModernizationPort.Legacy
 			bool flag20 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 0;
 			if (flag20)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag21 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 2;
 			if (flag21)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag22 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 1;
 			if (flag22)
@@ -334,13 +334,13 @@ namespace ModernizationPort.Legacy
 			bool flag26 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 0;
 			if (flag26)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag27 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 2;
 			if (flag27)
 			{
 				// Swatbodyarmor uses the same scale and offset as the standard vest.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag28 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 1;
 			if (flag28)
@@ -396,7 +396,7 @@ namespace ModernizationPort.Legacy
 			bool flag32 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 0;
 			if (flag32)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag33 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 2;
 			if (flag33)
@@ -404,7 +404,7 @@ namespace ModernizationPort.Legacy
 				// The paratrooper vest is turned 90° about X and sits at Z +0.05 instead of -0.05,
 				// with scale 1.055. Every paratrooper variant uses exactly these values and passes
 				// "WAIST".
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag34 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 1;
 			// P90(Paratrooper) uses the 0.42/0.38/0.21 tint, not the blue of plain P90.
@@ -458,14 +458,14 @@ namespace ModernizationPort.Legacy
 			{
 				// The medic helmet uses scale 1.24 and offset (0.005, 0, -0). -0f compares equal
 				// to 0f, so Z is effectively zero.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag39 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 2;
 			if (flag39)
 			{
 				// The medic pack passes "WAIST" with scale 1.025, slightly under the 1.05 of the
 				// standard vest.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/medicpack", 1.025f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/medicpack", 1.025f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag40 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 1;
 			if (flag40)
@@ -516,12 +516,12 @@ namespace ModernizationPort.Legacy
 			bool flag44 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 0;
 			if (flag44)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag45 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 2;
 			if (flag45)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag46 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 1;
 			if (flag46)
@@ -572,12 +572,12 @@ namespace ModernizationPort.Legacy
 			bool flag50 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 0;
 			if (flag50)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag51 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 2;
 			if (flag51)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag52 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 1;
 			if (flag52)
@@ -629,12 +629,12 @@ namespace ModernizationPort.Legacy
 			bool flag56 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 0;
 			if (flag56)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag57 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 2;
 			if (flag57)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag58 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 1;
 			if (flag58)
@@ -684,12 +684,12 @@ namespace ModernizationPort.Legacy
 			bool flag62 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 0;
 			if (flag62)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag63 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 2;
 			if (flag63)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag64 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 1;
 			if (flag64)
@@ -740,12 +740,12 @@ namespace ModernizationPort.Legacy
 			{
 				// Dual Uzi wears a different asset ("Swathelm Variant") at scale 1 with no offset,
 				// not swathelm2 at 1.05.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Swathelm Variant", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Swathelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Swathelm Variant", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Swathelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag69 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 2;
 			if (flag69)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag70 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 1;
 			if (flag70)
@@ -797,14 +797,14 @@ namespace ModernizationPort.Legacy
 			{
 				// Militaryhelmet5 sits at Y -0.095, 0.02 lower than Militaryhelmet4's -0.075, with
 				// Z 0.0125.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag75 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 2;
 			if (flag75)
 			{
 				// The Blitz shield vest uses scale 1 and passes "WAIST", where the other
 				// Militaryvest2 wearers use 1.05 and "Militaryvest2".
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag76 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 1;
 			if (flag76)
@@ -855,12 +855,12 @@ namespace ModernizationPort.Legacy
 			if (flag80)
 			{
 				// The riot helmet is offset only on X (0.01), at scale 1.05.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Riothelmet2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.01f, 0f, 0f)), "Riothelmet2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Riothelmet2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.01f, 0f, 0f)), "Riothelmet2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag81 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 2;
 			if (flag81)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag82 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 1;
 			if (flag82)
@@ -910,12 +910,12 @@ namespace ModernizationPort.Legacy
 			bool flag86 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 0;
 			if (flag86)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag87 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 2;
 			if (flag87)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag88 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 1;
 			if (flag88)
@@ -966,12 +966,12 @@ namespace ModernizationPort.Legacy
 			bool flag92 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 0;
 			if (flag92)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag93 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 2;
 			if (flag93)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag94 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 1;
 			if (flag94)
@@ -1021,12 +1021,12 @@ namespace ModernizationPort.Legacy
 			bool flag98 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 0;
 			if (flag98)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag99 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 2;
 			if (flag99)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag100 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 1;
 			if (flag100)
@@ -1075,12 +1075,12 @@ namespace ModernizationPort.Legacy
 			bool flag104 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 0;
 			if (flag104)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag105 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 2;
 			if (flag105)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag106 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 1;
 			if (flag106)
@@ -1130,12 +1130,12 @@ namespace ModernizationPort.Legacy
 			bool flag110 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 0;
 			if (flag110)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag111 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 2;
 			if (flag111)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag112 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 1;
 			if (flag112)
@@ -1184,12 +1184,12 @@ namespace ModernizationPort.Legacy
 			bool flag116 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 0;
 			if (flag116)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag117 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 2;
 			if (flag117)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag118 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 1;
 			if (flag118)
@@ -1240,12 +1240,12 @@ namespace ModernizationPort.Legacy
 			bool flag122 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 0;
 			if (flag122)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag123 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 2;
 			if (flag123)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag124 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 1;
 			if (flag124)
@@ -1294,12 +1294,12 @@ namespace ModernizationPort.Legacy
 			bool flag128 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 0;
 			if (flag128)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag129 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 2;
 			if (flag129)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag130 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 1;
 			if (flag130)
@@ -1349,12 +1349,12 @@ namespace ModernizationPort.Legacy
 			bool flag134 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 0;
 			if (flag134)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag135 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 2;
 			if (flag135)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag136 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 1;
 			if (flag136)
@@ -1405,14 +1405,14 @@ namespace ModernizationPort.Legacy
 			bool flag140 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 0;
 			if (flag140)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet1", 0.215f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.1f, 0.045f)), "flamehead", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet1", 0.215f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.1f, 0.045f)), "flamehead", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag141 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 2;
 			if (flag141)
 			{
 				// Juggarmor is turned 100° about Y and lowered by 0.9 at scale 0.4. Minigun uses
 				// the same values.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag142 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 1;
 			if (flag142)
@@ -1453,12 +1453,12 @@ namespace ModernizationPort.Legacy
 			bool flag145 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 0;
 			if (flag145)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag146 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 2;
 			if (flag146)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag147 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 1;
 			if (flag147)
@@ -1509,12 +1509,12 @@ namespace ModernizationPort.Legacy
 			bool flag151 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 0;
 			if (flag151)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag152 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 2;
 			if (flag152)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag153 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 1;
 			if (flag153)
@@ -1565,12 +1565,12 @@ namespace ModernizationPort.Legacy
 			bool flag157 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 0;
 			if (flag157)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag158 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 2;
 			if (flag158)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag159 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 1;
 			if (flag159)
@@ -1620,12 +1620,12 @@ namespace ModernizationPort.Legacy
 			bool flag163 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 0;
 			if (flag163)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag164 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 2;
 			if (flag164)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag165 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 1;
 			if (flag165)
@@ -1674,12 +1674,12 @@ namespace ModernizationPort.Legacy
 			bool flag169 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 0;
 			if (flag169)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag170 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 2;
 			if (flag170)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag171 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 1;
 			if (flag171)
@@ -1729,12 +1729,12 @@ namespace ModernizationPort.Legacy
 			bool flag175 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 0;
 			if (flag175)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag176 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 2;
 			if (flag176)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag177 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 1;
 			if (flag177)
@@ -1783,12 +1783,12 @@ namespace ModernizationPort.Legacy
 			bool flag181 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 0;
 			if (flag181)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag182 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 2;
 			if (flag182)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag183 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 1;
 			if (flag183)
@@ -1839,12 +1839,12 @@ namespace ModernizationPort.Legacy
 			{
 				// Juggernauthelm needs scale 0.0115 and a -90° turn about X to fit. That is about
 				// a ninth of Militaryhelmet4's 0.105.
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Juggernauthelm", 0.0115f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.05f, -0.05f)), "Juggernauthelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggernauthelm", 0.0115f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.05f, -0.05f)), "Juggernauthelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag188 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 2;
 			if (flag188)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag189 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 1;
 			if (flag189)
@@ -1884,12 +1884,12 @@ namespace ModernizationPort.Legacy
 			bool flag192 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 0;
 			if (flag192)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag193 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 2;
 			if (flag193)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag194 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 1;
 			if (flag194)
@@ -1939,12 +1939,12 @@ namespace ModernizationPort.Legacy
 			bool flag198 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 0;
 			if (flag198)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag199 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 2;
 			if (flag199)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag200 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 1;
 			if (flag200)
@@ -1995,12 +1995,12 @@ namespace ModernizationPort.Legacy
 			bool flag204 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 0;
 			if (flag204)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
 			bool flag205 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 2;
 			if (flag205)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag206 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 1;
 			if (flag206)
@@ -2056,21 +2056,21 @@ namespace ModernizationPort.Legacy
 				bool flag236 = num == 0;
 				if (flag236)
 				{
-					ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+					ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 				}
 				bool flag237 = num == 1;
 				if (flag237)
 				{
 					// Militaryhelmet6 fits at scale 0.115 with offset (0, -0.055, 0.0415). These
 					// values belong to this asset only.
-					ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryhelmet6", 0.115f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.055f, 0.0415f)), "Militaryhelmet6", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+					ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet6", 0.115f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.055f, 0.0415f)), "Militaryhelmet6", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 				}
 			}
 			// The vest and tints of Lieutenant do not depend on the helmet picked above.
 			bool flag211 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 2;
 			if (flag211)
 			{
-				ObviZa.SetBundleObjecToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			bool flag212 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 1;
 			if (flag212)

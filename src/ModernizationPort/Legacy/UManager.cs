@@ -5,8 +5,6 @@ namespace ModernizationPort.Legacy
 {
     public partial class UManager
     {
-        private string comment;
-
         // Strip box colliders, particle systems and particle renderers from a weapon and its children.
         private static void ClearWeaponArtefacts(GameObject weapon)
         {
@@ -83,7 +81,7 @@ namespace ModernizationPort.Legacy
                     return null;
                 }
                 // Pool entry is created with DontSave hide flags, so it is not written out with
-                // the scene; the boolean argument's meaning depends on AddObject.
+                // the scene; true makes AddObject pool a copy of the asset.
                 return UModLoader.UPool.MyPool.AddObject(poolName, asset, true, HideFlags.DontSave);
             }
             catch (System.Exception ex)
