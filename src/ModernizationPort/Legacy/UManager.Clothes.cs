@@ -21,41 +21,36 @@ namespace ModernizationPort.Legacy
 			// the same scheme its block already uses. The Drone and aircraft checks read
 			// CharacterItem from cloth, so the item must carry one, and only its Misc gear gets a
 			// model.
-			bool flag = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Drone") && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// The Drone sits at a Y offset of 36, in the same range as the other aircraft here
 				// (35 to 37).
-				ObviZa.SetStaticMesh(cloth, this.directory + "/Drone", 0.04f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 36f, -1f)), "Drone");
+				ObviZa.SetStaticMesh(cloth, directory + "/Drone", 0.04f, new Vector3(0f, 0f, 0f), new Vector3(0f, 36f, -1f), "Drone");
 			}
 			// Vehicle1 dresses only its index 0 and attaches the model with GearType.Back. Scale
 			// 0.35 and a -90° turn about Y fit this one asset.
-			bool flag2 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle1") && index == 0;
-			if (flag2)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle1") && index == 0)
 			{
-				ObviZa.SetStaticMeshToBone(cloth, this.directory + "/pac-3 missile defense", 0.35f, new Vector3?(new Vector3(0f, -90f, 0f)), new Vector3?(new Vector3(0f, -1.5f, 0.2f)), "pac-3 missile defense", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetStaticMeshToBone(cloth, directory + "/pac-3 missile defense", 0.35f, new Vector3(0f, -90f, 0f), new Vector3(0f, -1.5f, 0.2f), "pac-3 missile defense", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			// Vehicle2 uses scale 0.02 against Vehicle1's 0.35, a ratio of 17.5. Scales are per
 			// asset and do not carry over between models.
-			bool flag3 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle2") && index == 0;
-			if (flag3)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Vehicle2") && index == 0)
 			{
-				ObviZa.SetStaticMeshToBone(cloth, this.directory + "/missile launcher", 0.02f, new Vector3?(new Vector3(-90f, 180f, -90f)), new Vector3?(new Vector3(0f, -1f, 0f)), "missile launchere", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetStaticMeshToBone(cloth, directory + "/missile launcher", 0.02f, new Vector3(-90f, 180f, -90f), new Vector3(0f, -1f, 0f), "missile launchere", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			// Aircraft are matched by the exact, case-sensitive blueprint name, not through
 			// ModNamify. Renaming the unit makes this block stop matching without any error.
-			bool flag4 = unit.unitBlueprint.Entity.Name == "Transport plane" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag4)
+			if (unit.unitBlueprint.Entity.Name == "Transport plane" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// Turned 90° about Y with a Y offset of 37, the highest of the aircraft.
-				ObviZa.SetStaticMesh(cloth, this.directory + "/Oprey", 0.4f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, 37f, 0f)), "Oprey");
+				ObviZa.SetStaticMesh(cloth, directory + "/Oprey", 0.4f, new Vector3(0f, 90f, 0f), new Vector3(0f, 37f, 0f), "Oprey");
 			}
-			bool flag5 = unit.unitBlueprint.Entity.Name == "F16" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag5)
+			if (unit.unitBlueprint.Entity.Name == "F16" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// The F16 is attached to a bone with GearType.Back and zero offset. The
 				// helicopters use SetBundleObject without a bone.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/vehicles/f16plane", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Militaryhelmet4", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/vehicles/f16plane", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "Militaryhelmet4", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 				// One die action is registered per matching item. A unit with several Misc items
 				// gets a model and a die action for each of them. The closure captures cloth, so
 				// it only touches this item's hierarchy.
@@ -75,58 +70,53 @@ namespace ModernizationPort.Legacy
 						// Parts are looked up by name when the unit dies, not when the model is
 						// attached. The lookup sees the hierarchy as it is at death, and a name
 						// that is absent then is simply skipped.
-						Transform transform = cloth.transform.FindChildRecursive(name);
+						Transform part = cloth.transform.FindChildRecursive(name);
 						// UnityEngine.Object converts to bool as false for null and for a
 						// destroyed object. A part missing from the model, or already destroyed,
 						// is skipped rather than throwing.
-						bool hasPart = transform;
+						bool hasPart = part;
 						if (hasPart)
 						{
 							// From here on the part is driven by physics instead of following the
 							// item.
-							transform.gameObject.AddComponent<Rigidbody>();
+							part.gameObject.AddComponent<Rigidbody>();
 						}
 					}
 				});
 			}
-			bool flag6 = unit.unitBlueprint.Entity.Name == "B2 Stealth Bomber" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag6)
+			if (unit.unitBlueprint.Entity.Name == "B2 Stealth Bomber" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// The B2 is turned 180° about Y and set back 3 on Z, unlike the other aircraft,
 				// whose Z offsets are 0 or -1.
-				ObviZa.SetStaticMesh(cloth, this.directory + "/stealthbomber", 1.15f, new Vector3?(new Vector3(0f, 180f, 0f)), new Vector3?(new Vector3(0f, 35f, -3f)), "stealthbomber");
+				ObviZa.SetStaticMesh(cloth, directory + "/stealthbomber", 1.15f, new Vector3(0f, 180f, 0f), new Vector3(0f, 35f, -3f), "stealthbomber");
 			}
-			bool flag7 = unit.unitBlueprint.Entity.Name == "SR-71 Blackbird" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag7)
+			if (unit.unitBlueprint.Entity.Name == "SR-71 Blackbird" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// A scale of 0.0025 is 460 times smaller than the B2's 1.15 (1.15 / 0.0025 = 460).
 				// Each asset needs its own scale.
-				ObviZa.SetStaticMesh(cloth, this.directory + "/sr-71 blackbird", 0.0025f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 35f, 0f)), "sr-71 blackbird");
+				ObviZa.SetStaticMesh(cloth, directory + "/sr-71 blackbird", 0.0025f, new Vector3(0f, 0f, 0f), new Vector3(0f, 35f, 0f), "sr-71 blackbird");
 			}
-			bool flag8 = unit.unitBlueprint.Entity.Name == "Attack helicopter" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag8)
+			if (unit.unitBlueprint.Entity.Name == "Attack helicopter" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
 				// The rotor lookups below rely on this call having put the helicopter bundle under
 				// cloth.
-				ObviZa.SetBundleObject(cloth, this.directory + "/vehicles/helicopter", 1f, new Vector3?(new Vector3(0f, 90f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "ObviZa Bundle Object");
+				ObviZa.SetBundleObject(cloth, directory + "/vehicles/helicopter", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0f, 0f), "ObviZa Bundle Object");
 				// This lookup runs right after SetBundleObject, so the rotor children must exist
 				// under cloth once that call returns. If the name is not found, no RotorSpin is
 				// added and that rotor does not spin. The die action still tries to free it by
 				// name.
-				Transform transform = cloth.transform.FindChildRecursive("Main_Rotor");
-				bool flag9 = transform;
-				if (flag9)
+				Transform mainRotor = cloth.transform.FindChildRecursive("Main_Rotor");
+				if (mainRotor)
 				{
 					// Both helicopters give their main rotor the same vector (0, 360, 0). The tail
 					// rotors set different components: Z here, X on the transport helicopter. The
 					// vectors are therefore set per model and cannot be swapped between models.
-					transform.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 360f, 0f);
+					mainRotor.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 360f, 0f);
 				}
-				Transform transform2 = cloth.transform.FindChildRecursive("Tail_Rotor");
-				bool flag10 = transform2;
-				if (flag10)
+				Transform tailRotor = cloth.transform.FindChildRecursive("Tail_Rotor");
+				if (tailRotor)
 				{
-					transform2.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 0f, 300f);
+					tailRotor.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 0f, 300f);
 				}
 				// On death, spinning stops first, then four parts are freed: both rotors plus
 				// "MAIN" and "wheels", which never spin.
@@ -149,36 +139,33 @@ namespace ModernizationPort.Legacy
 					{
 						// A name from the list that matches no child is skipped, so the list can
 						// hold names that only some builds of the model contain.
-						Transform transform3 = cloth.transform.FindChildRecursive(name);
-						bool hasPart = transform3;
+						Transform part = cloth.transform.FindChildRecursive(name);
+						bool hasPart = part;
 						if (hasPart)
 						{
-							transform3.gameObject.AddComponent<Rigidbody>();
+							part.gameObject.AddComponent<Rigidbody>();
 						}
 					}
 				});
 			}
-			bool flag11 = unit.unitBlueprint.Entity.Name == "Transport helicopter" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc;
-			if (flag11)
+			if (unit.unitBlueprint.Entity.Name == "Transport helicopter" && cloth.GetComponent<CharacterItem>().GearT == UnitRig.GearType.Misc)
 			{
-				ObviZa.SetBundleObject(cloth, this.directory + "/vehicles/Bell Huey", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Militaryhelmet4");
+				ObviZa.SetBundleObject(cloth, directory + "/vehicles/Bell Huey", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "Militaryhelmet4");
 				// The rotor names differ from the attack helicopter's ("Top_Rotor" and
 				// "Back_Rotor" instead of "Main_Rotor" and "Tail_Rotor"). Each model needs names
 				// that exist in its own bundle.
-				Transform transform = cloth.transform.FindChildRecursive("Top_Rotor");
-				bool flag12 = transform;
-				if (flag12)
+				Transform mainRotor = cloth.transform.FindChildRecursive("Top_Rotor");
+				if (mainRotor)
 				{
-					transform.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 360f, 0f);
+					mainRotor.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(0f, 360f, 0f);
 				}
-				Transform transform3 = cloth.transform.FindChildRecursive("Back_Rotor");
-				bool flag13 = transform3;
-				if (flag13)
+				Transform tailRotor = cloth.transform.FindChildRecursive("Back_Rotor");
+				if (tailRotor)
 				{
 					// The tail rotor turns about X at 300, against Z at 300 on the attack
 					// helicopter. The main rotor uses the same (0, 360, 0) as the attack
 					// helicopter.
-					transform3.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(300f, 0f, 0f);
+					tailRotor.gameObject.AddComponent<RotorSpin>().RotateAxis = new Vector3(300f, 0f, 0f);
 				}
 				// Unlike the attack helicopter, only the two rotors are freed here, and the hull
 				// stays on the item.
@@ -197,34 +184,31 @@ namespace ModernizationPort.Legacy
 						"Top_Rotor"
 					})
 					{
-						Transform transform4 = cloth.transform.FindChildRecursive(name);
-						bool hasPart = transform4;
+						Transform part = cloth.transform.FindChildRecursive(name);
+						bool hasPart = part;
 						if (hasPart)
 						{
-							transform4.gameObject.AddComponent<Rigidbody>();
+							part.gameObject.AddComponent<Rigidbody>();
 						}
 					}
 				});
 			}
-			bool flag14 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 0;
-			if (flag14)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 0)
 			{
 				// The standard Militaryhelmet4 fit is scale 0.105 with offset (0, -0.075, 0.0525).
 				// The same numbers are copied into every unit that wears this helmet, so changing
 				// the fit means changing every copy.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag15 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 2;
-			if (flag15)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 2)
 			{
 				// The standard vest fit is scale 1.05, no rotation, and offset (0, -0.25, -0.05).
 				// It is repeated for each rifle unit that wears Militaryvest2.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
 			// Indices 1, 3, 5 and 6 of this unit all get the same tint, with the largest component
 			// in red (0.42, 0.38, 0.21).
-			bool flag16 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 1;
-			if (flag16)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 1)
 			{
 				// Renderer.materials returns this renderer's own material instances, so the tint
 				// changes only this unit's copy and not materials shared with other units. Every
@@ -240,8 +224,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag17 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 3;
-			if (flag17)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 3)
 			{
 				foreach (Renderer renderer2 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -251,8 +234,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag18 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 5;
-			if (flag18)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 5)
 			{
 				foreach (Renderer renderer3 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -262,8 +244,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag19 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 6;
-			if (flag19)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Javelin Missile Launcher") && index == 6)
 			{
 				foreach (Renderer renderer4 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -275,18 +256,15 @@ namespace ModernizationPort.Legacy
 			}
 			// Bringer repeats the Javelin unit's helmet, vest and tint exactly. The two are
 			// separate blocks, so an edit to one does not reach the other.
-			bool flag20 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 0;
-			if (flag20)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag21 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 2;
-			if (flag21)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag22 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 1;
-			if (flag22)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 1)
 			{
 				foreach (Renderer renderer5 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -296,8 +274,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag23 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 3;
-			if (flag23)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 3)
 			{
 				foreach (Renderer renderer6 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -307,8 +284,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag24 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 5;
-			if (flag24)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 5)
 			{
 				foreach (Renderer renderer7 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -318,8 +294,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag25 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 6;
-			if (flag25)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Bringer") && index == 6)
 			{
 				foreach (Renderer renderer8 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -331,19 +306,16 @@ namespace ModernizationPort.Legacy
 			}
 			// P90 uses the swathelm2 helmet at scale 1.05 with a small offset (0.005, 0, 0.015),
 			// much larger than the 0.105 of Militaryhelmet4. Helmet scales are per asset.
-			bool flag26 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 0;
-			if (flag26)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag27 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 2;
-			if (flag27)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 2)
 			{
 				// Swatbodyarmor uses the same scale and offset as the standard vest.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag28 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 1;
-			if (flag28)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 1)
 			{
 				foreach (Renderer renderer9 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -355,8 +327,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag29 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 3;
-			if (flag29)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 3)
 			{
 				foreach (Renderer renderer10 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -366,8 +337,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag30 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 5;
-			if (flag30)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 5)
 			{
 				foreach (Renderer renderer11 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -380,8 +350,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag31 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 6;
-			if (flag31)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90") && index == 6)
 			{
 				foreach (Renderer renderer12 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -393,22 +362,19 @@ namespace ModernizationPort.Legacy
 			}
 			// Paratrooper variants have their own blocks and do not take anything from the base
 			// unit. A change to one unit's look has to be repeated for its variant.
-			bool flag32 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 0;
-			if (flag32)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag33 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 2;
-			if (flag33)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 2)
 			{
 				// The paratrooper vest is turned 90° about X and sits at Z +0.05 instead of -0.05,
 				// with scale 1.055. Every paratrooper variant uses exactly these values and passes
 				// "WAIST".
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag34 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 1;
 			// P90(Paratrooper) uses the 0.42/0.38/0.21 tint, not the blue of plain P90.
-			if (flag34)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer13 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -418,8 +384,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag35 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 3;
-			if (flag35)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer14 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -431,8 +396,7 @@ namespace ModernizationPort.Legacy
 			}
 			// Here index 5 gets the 0.42/0.38/0.21 tint while index 6 turns grey. Plain P90 makes
 			// both grey, so the two indices are set separately.
-			bool flag36 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 5;
-			if (flag36)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer15 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -442,8 +406,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag37 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 6;
-			if (flag37)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("P90(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer16 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -453,22 +416,19 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag38 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 0;
-			if (flag38)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 0)
 			{
 				// The medic helmet uses scale 1.24 and offset (0.005, 0, -0). -0f compares equal
 				// to 0f, so Z is effectively zero.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, -0f), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag39 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 2;
-			if (flag39)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 2)
 			{
 				// The medic pack passes "WAIST" with scale 1.025, slightly under the 1.05 of the
 				// standard vest.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/medicpack", 1.025f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/medicpack", 1.025f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag40 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 1;
-			if (flag40)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 1)
 			{
 				foreach (Renderer renderer17 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -478,8 +438,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag41 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 3;
-			if (flag41)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 3)
 			{
 				foreach (Renderer renderer18 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -489,8 +448,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag42 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 5;
-			if (flag42)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 5)
 			{
 				foreach (Renderer renderer19 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -500,8 +458,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag43 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 6;
-			if (flag43)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic") && index == 6)
 			{
 				foreach (Renderer renderer20 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -513,18 +470,15 @@ namespace ModernizationPort.Legacy
 			}
 			// The paratrooper medic keeps the base medic's helmet but swaps the pack for the
 			// paratrooper vest.
-			bool flag44 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 0;
-			if (flag44)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, -0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/googlehelmetmedic", 1.24f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, -0f), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag45 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 2;
-			if (flag45)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag46 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 1;
-			if (flag46)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer21 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -534,8 +488,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag47 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 3;
-			if (flag47)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer22 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -545,8 +498,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag48 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 5;
-			if (flag48)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer23 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -556,8 +508,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag49 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 6;
-			if (flag49)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Battlefield Medic(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer24 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -569,18 +520,15 @@ namespace ModernizationPort.Legacy
 			}
 			// Militaryhelmet3 fits at scale 0.125 with offset (0, -0.075, 0.0125). Its Z offset is
 			// 0.04 less than Militaryhelmet4's 0.0525.
-			bool flag50 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 0;
-			if (flag50)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag51 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 2;
-			if (flag51)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag52 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 1;
-			if (flag52)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 1)
 			{
 				foreach (Renderer renderer25 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -592,8 +540,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag53 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 3;
-			if (flag53)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 3)
 			{
 				foreach (Renderer renderer26 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -603,8 +550,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag54 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 5;
-			if (flag54)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 5)
 			{
 				foreach (Renderer renderer27 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -614,8 +560,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag55 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 6;
-			if (flag55)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade thrower") && index == 6)
 			{
 				foreach (Renderer renderer28 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -626,18 +571,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// The smoke grenade thrower repeats the grenade thrower's blocks exactly.
-			bool flag56 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 0;
-			if (flag56)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag57 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 2;
-			if (flag57)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag58 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 1;
-			if (flag58)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 1)
 			{
 				foreach (Renderer renderer29 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -647,8 +589,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag59 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 3;
-			if (flag59)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 3)
 			{
 				foreach (Renderer renderer30 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -658,8 +599,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag60 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 5;
-			if (flag60)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 5)
 			{
 				foreach (Renderer renderer31 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -669,8 +609,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag61 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 6;
-			if (flag61)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && index == 6)
 			{
 				foreach (Renderer renderer32 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -681,18 +620,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// AWP matches the P90's helmet, armour and colours.
-			bool flag62 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 0;
-			if (flag62)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag63 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 2;
-			if (flag63)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag64 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 1;
-			if (flag64)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 1)
 			{
 				foreach (Renderer renderer33 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -702,8 +638,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag65 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 3;
-			if (flag65)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 3)
 			{
 				foreach (Renderer renderer34 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -713,8 +648,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag66 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 5;
-			if (flag66)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 5)
 			{
 				foreach (Renderer renderer35 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -724,8 +658,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag67 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 6;
-			if (flag67)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AWP") && index == 6)
 			{
 				foreach (Renderer renderer36 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -735,20 +668,17 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag68 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 0;
-			if (flag68)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 0)
 			{
 				// Dual Uzi wears a different asset ("Swathelm Variant") at scale 1 with no offset,
 				// not swathelm2 at 1.05.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Swathelm Variant", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "Swathelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Swathelm Variant", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "Swathelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag69 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 2;
-			if (flag69)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag70 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 1;
-			if (flag70)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 1)
 			{
 				foreach (Renderer renderer37 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -758,8 +688,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag71 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 3;
-			if (flag71)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 3)
 			{
 				foreach (Renderer renderer38 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -769,9 +698,8 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag72 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 5;
 			// Indices 5 and 6 are grey here, as on the other units in swat armour.
-			if (flag72)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 5)
 			{
 				foreach (Renderer renderer39 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -781,8 +709,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag73 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 6;
-			if (flag73)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Dual Uzi") && index == 6)
 			{
 				foreach (Renderer renderer40 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -792,22 +719,19 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag74 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 0;
-			if (flag74)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 0)
 			{
 				// Militaryhelmet5 sits at Y -0.095, 0.02 lower than Militaryhelmet4's -0.075, with
 				// Z 0.0125.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.095f, 0.0125f), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag75 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 2;
-			if (flag75)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 2)
 			{
 				// The Blitz shield vest uses scale 1 and passes "WAIST", where the other
 				// Militaryvest2 wearers use 1.05 and "Militaryvest2".
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag76 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 1;
-			if (flag76)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 1)
 			{
 				// This unit mixes tints: green on 1 and 3, grey on 5 and 6.
 				foreach (Renderer renderer41 in cloth.GetComponentsInChildren<Renderer>())
@@ -818,8 +742,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag77 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 3;
-			if (flag77)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 3)
 			{
 				foreach (Renderer renderer42 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -829,8 +752,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag78 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 5;
-			if (flag78)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 5)
 			{
 				foreach (Renderer renderer43 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -840,8 +762,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag79 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 6;
-			if (flag79)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Blitz shield") && index == 6)
 			{
 				foreach (Renderer renderer44 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -851,19 +772,16 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag80 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 0;
-			if (flag80)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 0)
 			{
 				// The riot helmet is offset only on X (0.01), at scale 1.05.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Riothelmet2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.01f, 0f, 0f)), "Riothelmet2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Riothelmet2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.01f, 0f, 0f), "Riothelmet2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag81 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 2;
-			if (flag81)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag82 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 1;
-			if (flag82)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 1)
 			{
 				foreach (Renderer renderer45 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -873,8 +791,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag83 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 3;
-			if (flag83)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 3)
 			{
 				foreach (Renderer renderer46 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -884,8 +801,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag84 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 5;
-			if (flag84)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 5)
 			{
 				foreach (Renderer renderer47 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -895,8 +811,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag85 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 6;
-			if (flag85)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Riot Police") && index == 6)
 			{
 				foreach (Renderer renderer48 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -907,18 +822,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// FN-Scar wears the same helmet, vest and all-index tint as the Javelin unit.
-			bool flag86 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 0;
-			if (flag86)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag87 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 2;
-			if (flag87)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag88 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 1;
-			if (flag88)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 1)
 			{
 				foreach (Renderer renderer49 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -928,8 +840,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag89 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 3;
-			if (flag89)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 3)
 			{
 				foreach (Renderer renderer50 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -939,8 +850,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag90 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 5;
-			if (flag90)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 5)
 			{
 				foreach (Renderer renderer51 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -950,8 +860,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag91 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 6;
-			if (flag91)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar") && index == 6)
 			{
 				foreach (Renderer renderer52 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -963,18 +872,15 @@ namespace ModernizationPort.Legacy
 			}
 			// The paratrooper variant keeps the base helmet and tint but swaps in the paratrooper
 			// vest.
-			bool flag92 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 0;
-			if (flag92)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag93 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 2;
-			if (flag93)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag94 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 1;
-			if (flag94)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer53 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -984,8 +890,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag95 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 3;
-			if (flag95)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer54 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -995,8 +900,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag96 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 5;
-			if (flag96)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer55 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1006,8 +910,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag97 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 6;
-			if (flag97)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("FN-Scar(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer56 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1018,18 +921,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// M249 repeats the FN-Scar set exactly.
-			bool flag98 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 0;
-			if (flag98)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag99 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 2;
-			if (flag99)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag100 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 1;
-			if (flag100)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 1)
 			{
 				foreach (Renderer renderer57 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1039,8 +939,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag101 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 3;
-			if (flag101)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 3)
 			{
 				foreach (Renderer renderer58 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1050,8 +949,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag102 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 5;
-			if (flag102)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 5)
 			{
 				foreach (Renderer renderer59 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1061,8 +959,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag103 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 6;
-			if (flag103)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249") && index == 6)
 			{
 				foreach (Renderer renderer60 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1072,18 +969,15 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag104 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 0;
-			if (flag104)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag105 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 2;
-			if (flag105)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag106 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 1;
-			if (flag106)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer61 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1093,8 +987,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag107 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 3;
-			if (flag107)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer62 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1104,8 +997,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag108 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 5;
-			if (flag108)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer63 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1115,8 +1007,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag109 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 6;
-			if (flag109)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("M249(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer64 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1127,18 +1018,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// AR-15 pairs Militaryhelmet3 with the standard vest and tints all four indices green.
-			bool flag110 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 0;
-			if (flag110)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag111 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 2;
-			if (flag111)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag112 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 1;
-			if (flag112)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 1)
 			{
 				foreach (Renderer renderer65 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1148,8 +1036,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag113 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 3;
-			if (flag113)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 3)
 			{
 				foreach (Renderer renderer66 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1159,8 +1046,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag114 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 5;
-			if (flag114)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 5)
 			{
 				foreach (Renderer renderer67 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1170,8 +1056,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag115 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 6;
-			if (flag115)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15") && index == 6)
 			{
 				foreach (Renderer renderer68 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1181,18 +1066,15 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag116 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 0;
-			if (flag116)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag117 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 2;
-			if (flag117)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag118 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 1;
-			if (flag118)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer69 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1202,8 +1084,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag119 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 3;
-			if (flag119)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer70 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1213,8 +1094,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag120 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 5;
-			if (flag120)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer71 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1224,8 +1104,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag121 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 6;
-			if (flag121)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AR-15(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer72 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1237,18 +1116,15 @@ namespace ModernizationPort.Legacy
 			}
 			// AK-47 pairs Militaryhelmet5 with the standard vest. Indices 1 and 3 are green and 5
 			// and 6 are grey.
-			bool flag122 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 0;
-			if (flag122)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.095f, 0.0125f), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag123 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 2;
-			if (flag123)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag124 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 1;
-			if (flag124)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 1)
 			{
 				foreach (Renderer renderer73 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1258,8 +1134,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag125 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 3;
-			if (flag125)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 3)
 			{
 				foreach (Renderer renderer74 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1269,8 +1144,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag126 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 5;
-			if (flag126)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 5)
 			{
 				foreach (Renderer renderer75 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1280,8 +1154,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag127 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 6;
-			if (flag127)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47") && index == 6)
 			{
 				foreach (Renderer renderer76 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1291,18 +1164,15 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag128 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 0;
-			if (flag128)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.095f, 0.0125f)), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet5", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.095f, 0.0125f), "Militaryhelmet5", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag129 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 2;
-			if (flag129)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag130 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 1;
-			if (flag130)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer77 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1312,8 +1182,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag131 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 3;
-			if (flag131)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer78 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1323,8 +1192,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag132 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 5;
-			if (flag132)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer79 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1334,8 +1202,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag133 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 6;
-			if (flag133)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("AK-47(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer80 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1346,18 +1213,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// Deagle matches the P90's helmet, armour and colours.
-			bool flag134 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 0;
-			if (flag134)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag135 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 2;
-			if (flag135)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag136 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 1;
-			if (flag136)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 1)
 			{
 				foreach (Renderer renderer81 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1367,8 +1231,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag137 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 3;
-			if (flag137)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 3)
 			{
 				foreach (Renderer renderer82 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1378,8 +1241,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag138 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 5;
-			if (flag138)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 5)
 			{
 				foreach (Renderer renderer83 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1389,8 +1251,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag139 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 6;
-			if (flag139)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Deagle") && index == 6)
 			{
 				foreach (Renderer renderer84 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1402,20 +1263,17 @@ namespace ModernizationPort.Legacy
 			}
 			// The flamethrower helmet comes from Militaryhelmet1 at scale 0.215, about twice
 			// Militaryhelmet4's 0.105, with offset (0, -0.1, 0.045).
-			bool flag140 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 0;
-			if (flag140)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet1", 0.215f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.1f, 0.045f)), "flamehead", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet1", 0.215f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.1f, 0.045f), "flamehead", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag141 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 2;
-			if (flag141)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 2)
 			{
 				// Juggarmor is turned 100° about Y and lowered by 0.9 at scale 0.4. Minigun uses
 				// the same values.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Juggarmor", 0.4f, new Vector3(0f, 100f, 0f), new Vector3(0f, -0.9f, 0.1f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag142 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 1;
-			if (flag142)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 1)
 			{
 				foreach (Renderer renderer85 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1425,8 +1283,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag143 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 3;
-			if (flag143)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 3)
 			{
 				foreach (Renderer renderer86 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1438,8 +1295,7 @@ namespace ModernizationPort.Legacy
 			}
 			// Flamethrower and Minigun tint index 4 instead of 5 and 6. Their items at 5 and 6
 			// keep their own colours.
-			bool flag144 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 4;
-			if (flag144)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Flamethrower") && index == 4)
 			{
 				foreach (Renderer renderer87 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1450,18 +1306,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// Remington matches the P90's helmet, armour and colours.
-			bool flag145 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 0;
-			if (flag145)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag146 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 2;
-			if (flag146)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swatbodyarmor", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swatbodyarmor", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "swatbodyarmor", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag147 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 1;
-			if (flag147)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 1)
 			{
 				foreach (Renderer renderer88 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1471,8 +1324,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag148 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 3;
-			if (flag148)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 3)
 			{
 				foreach (Renderer renderer89 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1482,8 +1334,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag149 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 5;
-			if (flag149)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 5)
 			{
 				foreach (Renderer renderer90 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1493,8 +1344,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag150 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 6;
-			if (flag150)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington") && index == 6)
 			{
 				foreach (Renderer renderer91 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1506,18 +1356,15 @@ namespace ModernizationPort.Legacy
 			}
 			// The Remington paratrooper repeats the P90 paratrooper's mix: tan on 1, 3 and 5, grey
 			// on 6.
-			bool flag151 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 0;
-			if (flag151)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/swathelm2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0.005f, 0f, 0.015f)), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/swathelm2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0.005f, 0f, 0.015f), "swathelm2", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag152 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 2;
-			if (flag152)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag153 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 1;
-			if (flag153)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer92 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1527,8 +1374,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag154 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 3;
-			if (flag154)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer93 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1538,8 +1384,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag155 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 5;
-			if (flag155)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer94 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1549,8 +1394,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag156 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 6;
-			if (flag156)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Remington(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer95 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1562,18 +1406,15 @@ namespace ModernizationPort.Legacy
 			}
 			// Gogglehelmet is attached at scale 1 with zero offset and no rotation, so the asset
 			// fits the bone as it is.
-			bool flag157 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 0;
-			if (flag157)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/gogglehelmet", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag158 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 2;
-			if (flag158)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag159 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 1;
-			if (flag159)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 1)
 			{
 				foreach (Renderer renderer96 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1583,8 +1424,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag160 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 3;
-			if (flag160)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 3)
 			{
 				foreach (Renderer renderer97 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1594,8 +1434,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag161 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 5;
-			if (flag161)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 5)
 			{
 				foreach (Renderer renderer98 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1605,8 +1444,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag162 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 6;
-			if (flag162)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Cheytac Intervention") && index == 6)
 			{
 				foreach (Renderer renderer99 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1617,18 +1455,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// SS2 AR repeats the FN-Scar set exactly.
-			bool flag163 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 0;
-			if (flag163)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag164 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 2;
-			if (flag164)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag165 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 1;
-			if (flag165)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 1)
 			{
 				foreach (Renderer renderer100 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1638,8 +1473,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag166 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 3;
-			if (flag166)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 3)
 			{
 				foreach (Renderer renderer101 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1649,8 +1483,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag167 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 5;
-			if (flag167)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 5)
 			{
 				foreach (Renderer renderer102 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1660,8 +1493,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag168 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 6;
-			if (flag168)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR") && index == 6)
 			{
 				foreach (Renderer renderer103 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1671,18 +1503,15 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag169 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 0;
-			if (flag169)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag170 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 2;
-			if (flag170)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag171 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 1;
-			if (flag171)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer104 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1692,8 +1521,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag172 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 3;
-			if (flag172)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer105 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1703,8 +1531,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag173 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 5;
-			if (flag173)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer106 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1714,8 +1541,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag174 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 6;
-			if (flag174)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("SS2 AR(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer107 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1726,18 +1552,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// VSS MK1 repeats the AR-15 set exactly.
-			bool flag175 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 0;
-			if (flag175)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag176 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 2;
-			if (flag176)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag177 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 1;
-			if (flag177)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 1)
 			{
 				foreach (Renderer renderer108 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1747,8 +1570,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag178 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 3;
-			if (flag178)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 3)
 			{
 				foreach (Renderer renderer109 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1758,8 +1580,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag179 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 5;
-			if (flag179)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 5)
 			{
 				foreach (Renderer renderer110 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1769,8 +1590,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag180 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 6;
-			if (flag180)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1") && index == 6)
 			{
 				foreach (Renderer renderer111 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1780,18 +1600,15 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag181 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 0;
-			if (flag181)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag182 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 2;
-			if (flag182)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/paratroopervest", 1.055f, new Vector3?(new Vector3(90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, 0.05f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/paratroopervest", 1.055f, new Vector3(90f, 0f, 0f), new Vector3(0f, -0.25f, 0.05f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag183 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 1;
-			if (flag183)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 1)
 			{
 				foreach (Renderer renderer112 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1801,8 +1618,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag184 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 3;
-			if (flag184)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 3)
 			{
 				foreach (Renderer renderer113 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1812,8 +1628,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag185 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 5;
-			if (flag185)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 5)
 			{
 				foreach (Renderer renderer114 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1823,8 +1638,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag186 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 6;
-			if (flag186)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("VSS MK1(Paratrooper)") && index == 6)
 			{
 				foreach (Renderer renderer115 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1834,20 +1648,17 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag187 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 0;
-			if (flag187)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 0)
 			{
 				// Juggernauthelm needs scale 0.0115 and a -90° turn about X to fit. That is about
 				// a ninth of Militaryhelmet4's 0.105.
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggernauthelm", 0.0115f, new Vector3?(new Vector3(-90f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.05f, -0.05f)), "Juggernauthelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Juggernauthelm", 0.0115f, new Vector3(-90f, 0f, 0f), new Vector3(0f, -0.05f, -0.05f), "Juggernauthelm", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag188 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 2;
-			if (flag188)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Juggarmor", 0.4f, new Vector3?(new Vector3(0f, 100f, 0f)), new Vector3?(new Vector3(0f, -0.9f, 0.1f)), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Juggarmor", 0.4f, new Vector3(0f, 100f, 0f), new Vector3(0f, -0.9f, 0.1f), "WAIST", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag189 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 1;
-			if (flag189)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 1)
 			{
 				foreach (Renderer renderer116 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1857,8 +1668,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag190 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 3;
-			if (flag190)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 3)
 			{
 				foreach (Renderer renderer117 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1869,8 +1679,7 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// Index 4 is tinted here instead of 5 and 6, as on the Flamethrower.
-			bool flag191 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 4;
-			if (flag191)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Minigun") && index == 4)
 			{
 				foreach (Renderer renderer118 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1881,18 +1690,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// RPG pairs Militaryhelmet3 with green on 1 and 3 and grey on 5 and 6.
-			bool flag192 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 0;
-			if (flag192)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/militaryhelmet3", 0.125f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0125f)), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/militaryhelmet3", 0.125f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0125f), "militaryhelmet3", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag193 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 2;
-			if (flag193)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag194 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 1;
-			if (flag194)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 1)
 			{
 				foreach (Renderer renderer119 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1902,8 +1708,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag195 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 3;
-			if (flag195)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 3)
 			{
 				foreach (Renderer renderer120 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1913,8 +1718,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag196 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 5;
-			if (flag196)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 5)
 			{
 				foreach (Renderer renderer121 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1924,8 +1728,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag197 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 6;
-			if (flag197)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("RPG") && index == 6)
 			{
 				foreach (Renderer renderer122 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1936,18 +1739,15 @@ namespace ModernizationPort.Legacy
 				}
 			}
 			// Grenade Launcher repeats the FN-Scar set exactly.
-			bool flag198 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 0;
-			if (flag198)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.075f, 0.0525f)), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet4", 0.105f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.075f, 0.0525f), "Militaryhelmet4", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag199 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 2;
-			if (flag199)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag200 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 1;
-			if (flag200)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 1)
 			{
 				foreach (Renderer renderer123 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1957,8 +1757,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag201 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 3;
-			if (flag201)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 3)
 			{
 				foreach (Renderer renderer124 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1968,8 +1767,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag202 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 5;
-			if (flag202)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 5)
 			{
 				foreach (Renderer renderer125 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1979,8 +1777,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag203 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 6;
-			if (flag203)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Grenade Launcher") && index == 6)
 			{
 				foreach (Renderer renderer126 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -1992,18 +1789,15 @@ namespace ModernizationPort.Legacy
 			}
 			// The artillery-strike caller wears the plain gogglehelmet with the standard vest and
 			// the tan tint.
-			bool flag204 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 0;
-			if (flag204)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 0)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/gogglehelmet", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 			}
-			bool flag205 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 2;
-			if (flag205)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag206 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 1;
-			if (flag206)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 1)
 			{
 				foreach (Renderer renderer127 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2013,8 +1807,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag207 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 3;
-			if (flag207)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 3)
 			{
 				foreach (Renderer renderer128 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2024,8 +1817,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag208 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 5;
-			if (flag208)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 5)
 			{
 				foreach (Renderer renderer129 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2035,8 +1827,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag209 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 6;
-			if (flag209)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Artillery-strike caller") && index == 6)
 			{
 				foreach (Renderer renderer130 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2046,34 +1837,29 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag210 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 0;
-			if (flag210)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 0)
 			{
-				// The integer overload of Random.Range excludes the upper bound, so num is 0 or 1
+				// The integer overload of Random.Range excludes the upper bound, so helmetChoice is 0 or 1
 				// with a chance of one half each. The two branches below cover both values, so
 				// each Lieutenant gets exactly one of the two helmets.
-				int num = UnityEngine.Random.Range(0, 2);
-				bool flag236 = num == 0;
-				if (flag236)
+				int helmetChoice = UnityEngine.Random.Range(0, 2);
+				if (helmetChoice == 0)
 				{
-					ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/gogglehelmet", 1f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, 0f, 0f)), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+					ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/gogglehelmet", 1f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "gogglehelmet", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 				}
-				bool flag237 = num == 1;
-				if (flag237)
+				if (helmetChoice == 1)
 				{
 					// Militaryhelmet6 fits at scale 0.115 with offset (0, -0.055, 0.0415). These
 					// values belong to this asset only.
-					ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryhelmet6", 0.115f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.055f, 0.0415f)), "Militaryhelmet6", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
+					ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryhelmet6", 0.115f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.055f, 0.0415f), "Militaryhelmet6", UnitRig.GearType.Arms, UnitRig.EquipType.Default);
 				}
 			}
 			// The vest and tints of Lieutenant do not depend on the helmet picked above.
-			bool flag211 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 2;
-			if (flag211)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 2)
 			{
-				ObviZa.SetBundleObjectToBone(cloth, this.directory + "/clothes/Militaryvest2", 1.05f, new Vector3?(new Vector3(0f, 0f, 0f)), new Vector3?(new Vector3(0f, -0.25f, -0.05f)), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
+				ObviZa.SetBundleObjectToBone(cloth, directory + "/clothes/Militaryvest2", 1.05f, new Vector3(0f, 0f, 0f), new Vector3(0f, -0.25f, -0.05f), "Militaryvest2", UnitRig.GearType.Back, UnitRig.EquipType.Default);
 			}
-			bool flag212 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 1;
-			if (flag212)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 1)
 			{
 				foreach (Renderer renderer131 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2083,8 +1869,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag213 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 3;
-			if (flag213)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 3)
 			{
 				foreach (Renderer renderer132 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2094,8 +1879,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag214 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 5;
-			if (flag214)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 5)
 			{
 				foreach (Renderer renderer133 in cloth.GetComponentsInChildren<Renderer>())
 				{
@@ -2105,8 +1889,7 @@ namespace ModernizationPort.Legacy
 					}
 				}
 			}
-			bool flag215 = UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 6;
-			if (flag215)
+			if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Lieutenant") && index == 6)
 			{
 				foreach (Renderer renderer134 in cloth.GetComponentsInChildren<Renderer>())
 				{
