@@ -33,7 +33,7 @@ public partial class UManager
 			// The body is optional here. Kinematic, frozen rotation, large inertia and very high
 			// angular drag keep the placed object still, so it acts as a fixed charge rather than
 			// something swung.
-			if ((bool)body)
+			if (body)
 			{
 				body.isKinematic = true;
 				body.freezeRotation = true;
@@ -41,7 +41,7 @@ public partial class UManager
 				body.angularDrag = 10000f;
 			}
 			CollisionWeapon collisionWeapon = weapon.GetComponentInChildren<CollisionWeapon>();
-			if ((bool)collisionWeapon)
+			if (collisionWeapon)
 			{
 				// This multiplies rather than assigns, so running the block twice on the same
 				// weapon compounds it. One run gives 1000 times the prefab's impact; two give
@@ -50,7 +50,7 @@ public partial class UManager
 				collisionWeapon.selfDamageMultiplier = 500f;
 				collisionWeapon.cooldown = 0.01f;
 			}
-			if ((bool)melee)
+			if (melee)
 			{
 				// Together these make the melee part count as always mid-swing and able to damage
 				// outside a swing. Contact alone then deals damage, with a 0.01 s internal
@@ -68,7 +68,7 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/anti-tank-mine", 0.5f, new Vector3(45f, 0f, 0f), new Vector3(0f, 0f, -0.1f), "/guns/anti-tank-mine");
 			Rigidbody body = weapon.GetComponentInChildren<Rigidbody>();
-			if ((bool)body)
+			if (body)
 			{
 				body.isKinematic = true;
 				body.freezeRotation = true;
@@ -76,13 +76,13 @@ public partial class UManager
 				body.angularDrag = 10000f;
 			}
 			CollisionWeapon collisionWeapon = weapon.GetComponentInChildren<CollisionWeapon>();
-			if ((bool)collisionWeapon)
+			if (collisionWeapon)
 			{
 				collisionWeapon.impactMultiplier *= 1000f;
 				collisionWeapon.selfDamageMultiplier = 500f;
 				collisionWeapon.cooldown = 0.01f;
 			}
-			if ((bool)melee)
+			if (melee)
 			{
 				melee.canDealDamageOutSideOfSwing = true;
 				melee.isSwinging = true;
@@ -129,7 +129,7 @@ public partial class UManager
 			// Hand anchors are moved by offsets added to their prefab position. A missing anchor
 			// is skipped, and the pose then falls back to the prefab's.
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.x += 0.185f;
@@ -138,7 +138,7 @@ public partial class UManager
 				rightHand.localPosition = localPosition;
 			}
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.x += 0.15f;
@@ -175,7 +175,7 @@ public partial class UManager
 			range.maxProjectilesPerFrane = 1;
 			weapon.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = UModLoader.UPool.MyPool.GetObject("rocket");
 			ShootPosition shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				// The muzzle is moved 2 up and 3.75 back so rockets leave from above and behind
 				// the carrier rather than from the hidden weapon.
@@ -206,7 +206,7 @@ public partial class UManager
 			range.maxProjectilesPerFrane = 1;
 			weapon.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = UModLoader.UPool.MyPool.GetObject("rocket");
 			ShootPosition shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 2f, 0.75f);
 			}
@@ -232,7 +232,7 @@ public partial class UManager
 			range.shootRecoil = 0f;
 			range.torsoRecoil = 0f;
 			ShootPosition shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, -0.85f, 1.15f);
 			}
@@ -316,7 +316,7 @@ public partial class UManager
 			range.shootRecoil = 0f;
 			range.torsoRecoil = 0f;
 			ShootPosition shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, -1f, 1.15f);
 			}
@@ -352,7 +352,7 @@ public partial class UManager
 		{
 			// The body is optional. With gravity off, the weapon does not fall away from the unit.
 			var body = weapon.GetComponentInChildren<Rigidbody>();
-			if ((bool)body)
+			if (body)
 			{
 				body.useGravity = false;
 			}
@@ -372,7 +372,7 @@ public partial class UManager
 			var harpoonWeapon = harpoonGun ? harpoonGun.GetComponentInChildren<RangeWeapon>() : null;
 			// The harpoon round is used only when both the gun and its projectile exist. Otherwise
 			// the prefab projectile stays, and the gap is logged against this unit.
-			if ((bool)harpoonWeapon && (bool)harpoonWeapon.ObjectToSpawn)
+			if (harpoonWeapon && harpoonWeapon.ObjectToSpawn)
 				range.ObjectToSpawn = harpoonWeapon.ObjectToSpawn;
 			else
 				PortDiagnostics.Info(unit, "HarpoonGun round missing; transport drop has no projectile", "HarpoonGun");
@@ -430,19 +430,19 @@ public partial class UManager
 			// template 44. Both templates must exist for this block to finish.
 			range.shootHelpAngleCurve = LegacyTemplates.Weapon(2).GetComponent<RangeWeapon>().shootHelpAngleCurve;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.transform.localPosition = new Vector3(0f, 0f, 0.3f);
 			}
 			var holdable = weapon.GetComponentInChildren<Holdable>();
-			if ((bool)holdable)
+			if (holdable)
 			{
 				// The weapon starts facing its target only within 145, which equals this weapon's
 				// maxRange below.
 				holdable.holdableData.lookAtTargetWhenWithin = 145f;
 			}
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				// y is set outright while x and z are adjusted. The left hand's height is
@@ -453,7 +453,7 @@ public partial class UManager
 				leftHand.localPosition = localPosition;
 			}
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.z += 0f;
@@ -524,7 +524,7 @@ public partial class UManager
 			weapon.AddComponent<BulletCase>().enabled = true;
 			range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.y = -0.085f;
@@ -533,7 +533,7 @@ public partial class UManager
 				leftHand.localPosition = localPosition;
 			}
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.z += 0f;
@@ -542,7 +542,7 @@ public partial class UManager
 			}
 			range.SoundRef = "Modernization/p90";
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.transform.localPosition = new Vector3(0f, 0f, 0.3f);
 			}
@@ -663,7 +663,7 @@ public partial class UManager
 			weapon.transform.localScale = new Vector3(2f, 0.75f, 1.5f);
 			range.SoundRef = "Modernization/fnscar";
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.4f);
 			}
@@ -722,7 +722,7 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/beretta", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.05f, 0.1f), "/guns/beretta");
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.15f);
 			}
@@ -815,10 +815,10 @@ public partial class UManager
 			range.charge = 1.05f;
 			range.internalCooldown = 3f;
 			// ?? tests plain reference null only. A destroyed Unity object from BoulderThrowArc is
-			// not replaced by the template fallback, and the (bool) test below then skips the
+			// not replaced by the template fallback, and the bool test below then skips the
 			// whole setup.
 			var explosive = BoulderThrowArc() ?? LegacyTemplates.Weapon(49).GetComponent<RangeWeapon>().ObjectToSpawn;
-			if ((bool)explosive)
+			if (explosive)
 			{
 				// A private copy of the projectile is edited, kept with the unit, so the template's
 				// own weapons keep their round.
@@ -869,7 +869,7 @@ public partial class UManager
 			}
 			ObviZa.SetBundleObject(weapon, directory + "/guns/beretta", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.05f, 0.1f), "/guns/beretta");
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.15f);
 			}
@@ -892,16 +892,16 @@ public partial class UManager
 			// "Modernization/" key.
 			LegacyMagazine.For(range).ReloadSound = directory + "/reloadsound";
 			var rangeWeapon = weapon.GetComponentInChildren<RangeWeapon>();
-			if ((bool)rangeWeapon)
+			if (rangeWeapon)
 			{
 				// The bullet prefab is cached per unit. It is looked up by the name "banana3" and
 				// built with ModernBullet only when absent. If the built prefab has another name,
 				// every call builds and adds a new one.
-				var pu = PortRuntime.Ensure<PortUnitState>(unit.gameObject);
-				var proj = pu.ProjectilePrefabs.FirstOrDefault(p => p && p.name == "banana3");
+				var unitState = PortRuntime.Ensure<PortUnitState>(unit.gameObject);
+				var bullet = unitState.ProjectilePrefabs.FirstOrDefault(p => p && p.name == "banana3");
 				// A failed build adds nothing, and the weapon keeps its prefab projectile.
-				if (!proj) { proj = ModernBullet(unit); if (proj) pu.ProjectilePrefabs.Add(proj); }
-				if (proj) rangeWeapon.ObjectToSpawn = proj;
+				if (!bullet) { bullet = ModernBullet(unit); if (bullet) unitState.ProjectilePrefabs.Add(bullet); }
+				if (bullet) rangeWeapon.ObjectToSpawn = bullet;
 			}
 		}
 		if (UFunctions.ModName(unit.Entity) == UFunctions.ModNamify("Smoke Grenade thrower") && hand == HoldingHandler.HandType.Right)
@@ -913,7 +913,7 @@ public partial class UManager
 			// RangeWeapon is not. A template without one throws.
 			var template = LegacyTemplates.Weapon(49);
 			var explosive = template ? template.GetComponentInChildren<RangeWeapon>().ObjectToSpawn : null;
-			if ((bool)explosive)
+			if (explosive)
 			{
 				// As in the fragmentation grenade block, a private copy kept with the unit is
 				// edited, not template 49's own round.
@@ -941,23 +941,23 @@ public partial class UManager
 				// Smoke is spawned only when the pooled "confus" object exists. Without it the
 				// grenade lands and does nothing on impact.
 				var smoke = UPool.MyPool.GetObject("confus");
-				if ((bool)smoke)
+				if (smoke)
 				{
 					ObviZa.SetBundleObject(smoke, directory + "/particlesystems/Smoke_FX", 0.8f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, 0f), "/particlesystems/Smoke_FX");
-					var banana = UPool.MyPool.GetObject("banana");
+					var smokeEmitter = UPool.MyPool.GetObject("banana");
 					var projectileHit = explosive.GetComponentInChildren<ProjectileHit>();
-					if ((bool)projectileHit)
+					if (projectileHit)
 					{
 						// The hit spawns always include the smoke. The pooled "banana" object is
 						// added only if present and is not parented to the grenade, so it outlives
 						// it.
-						var list = new List<ObjectToSpawn>();
-						list.Add(new ObjectToSpawn { objectToSpawn = smoke });
-						if ((bool)banana)
-							list.Add(new ObjectToSpawn { objectToSpawn = banana, childOfThis = false });
+						var hitSpawns = new List<ObjectToSpawn>();
+						hitSpawns.Add(new ObjectToSpawn { objectToSpawn = smoke });
+						if (smokeEmitter)
+							hitSpawns.Add(new ObjectToSpawn { objectToSpawn = smokeEmitter, childOfThis = false });
 						// This replaces the grenade's existing hit spawns rather than adding to
 						// them.
-						projectileHit.objectsToSpawn = list.ToArray();
+						projectileHit.objectsToSpawn = hitSpawns.ToArray();
 					}
 				}
 			}
@@ -967,7 +967,7 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/beretta", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.05f, 0.1f), "/guns/beretta");
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.15f);
 			}
@@ -985,12 +985,12 @@ public partial class UManager
 			range.internalCooldown = 1f;
 			weapon.GetComponent<HoldingAnimation>().delay = 1f;
 			var rangeWeapon = weapon.GetComponentInChildren<RangeWeapon>();
-			if ((bool)rangeWeapon)
+			if (rangeWeapon)
 			{
-				var pu = PortRuntime.Ensure<PortUnitState>(unit.gameObject);
-				var proj = pu.ProjectilePrefabs.FirstOrDefault(p => p && p.name == "banana3");
-				if (!proj) { proj = ModernBullet(unit); if (proj) pu.ProjectilePrefabs.Add(proj); }
-				if (proj) rangeWeapon.ObjectToSpawn = proj;
+				var unitState = PortRuntime.Ensure<PortUnitState>(unit.gameObject);
+				var bullet = unitState.ProjectilePrefabs.FirstOrDefault(p => p && p.name == "banana3");
+				if (!bullet) { bullet = ModernBullet(unit); if (bullet) unitState.ProjectilePrefabs.Add(bullet); }
+				if (bullet) rangeWeapon.ObjectToSpawn = bullet;
 			}
 			// Range and spread are set after the projectile so a failed bullet build still leaves
 			// the pistol's range values in place.
@@ -1005,7 +1005,7 @@ public partial class UManager
 			// turned off so the launcher does not display a round it no longer fires.
 			weapon.GetComponentInChildren<RangeWeapon>().ObjectToSpawn = UModLoader.UPool.MyPool.GetObject("rocket");
 			var showProjectile = weapon.GetComponentInChildren<ShowProjectile>();
-			if ((bool)showProjectile)
+			if (showProjectile)
 			{
 				showProjectile.enabled = false;
 			}
@@ -1052,7 +1052,7 @@ public partial class UManager
 			weapon.GetComponentInChildren<Rigidbody>().isKinematic = true;
 			range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				// Instead of a raised offset, this rider moves the muzzle 2.25 down and 1.5
 				// forward of the character.
@@ -1129,7 +1129,7 @@ public partial class UManager
 			weapon.GetComponentInChildren<Rigidbody>().isKinematic = true;
 			range.shootEvent = LegacyTemplates.Weapon(44).GetComponent<RangeWeapon>().shootEvent;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, -2.25f, 0f);
 			}
@@ -1193,7 +1193,7 @@ public partial class UManager
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			range.torsoRecoil = 1f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0.1f, 0.25f);
 			}
@@ -1224,7 +1224,7 @@ public partial class UManager
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			range.torsoRecoil = 1f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0.1f, 0.25f);
 			}
@@ -1250,7 +1250,7 @@ public partial class UManager
 			// Lowering curve force makes the shield swing slower than the prefab melee weapon.
 			melee.curveForce *= 0.85f;
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.y += 0.15f;
@@ -1260,7 +1260,7 @@ public partial class UManager
 			// only searches direct children, so a deeper child of that name is missed.
 			weapon.AddComponent<SurfaceReflectCustom12>().sliceEffect = UModLoader.UPool.MyPool.GetObject("Small Calliber Bullet hit");
 			var cube = weapon.transform.Find("Cube.001");
-			if ((bool)cube)
+			if (cube)
 			{
 				cube.gameObject.AddComponent<SurfaceReflectCustom12>().sliceEffect = UModLoader.UPool.MyPool.GetObject("Small Calliber Bullet hit");
 			}
@@ -1306,7 +1306,7 @@ public partial class UManager
 			range.torsoRecoil = 2f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.5f);
 			}
@@ -1350,7 +1350,7 @@ public partial class UManager
 			range.torsoRecoil = 2f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.5f);
 			}
@@ -1395,7 +1395,7 @@ public partial class UManager
 			range.torsoRecoil = 0f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(-0.07f, 0f, 0.5f);
 			}
@@ -1439,7 +1439,7 @@ public partial class UManager
 			range.torsoRecoil = 0f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(-0.07f, 0f, 0.5f);
 			}
@@ -1481,7 +1481,7 @@ public partial class UManager
 			range.shootRecoil = 2f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.4f);
 			}
@@ -1530,7 +1530,7 @@ public partial class UManager
 			range.shootRecoil = 2f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.transform.localPosition = new Vector3(0f, 0f, 0.4f);
 			}
@@ -1586,7 +1586,7 @@ public partial class UManager
 			range.torsoRecoil = 0f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, -0.05f, 0.35f);
 			}
@@ -1628,7 +1628,7 @@ public partial class UManager
 			range.torsoRecoil = 0f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, -0.05f, 0.35f);
 			}
@@ -1669,7 +1669,7 @@ public partial class UManager
 			// left. Collisions are off on the root body, which must exist.
 			weapon.AddComponent<Smoke>().enabled = true;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(-0.2f, 0f, -0.2f);
 			}
@@ -1702,7 +1702,7 @@ public partial class UManager
 			ObviZa.SetBundleObject(weapon, directory + "/guns/Flamethrower", 1.25f, new Vector3(0f, -200f, 0f), new Vector3(-0.1f, 0.25f, 1.05f), "/guns/Flamethrower");
 			weapon.transform.localScale = new Vector3(1f, 1f, 1f);
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				// The left hand offsets are all zero, so the left hand keeps its prefab position.
@@ -1712,7 +1712,7 @@ public partial class UManager
 				leftHand.localPosition = localPosition;
 			}
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.y += 0.215f;
@@ -1721,17 +1721,17 @@ public partial class UManager
 				rightHand.localPosition = localPosition;
 			}
 			ShootPosition shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0.15f, 0.5f);
 			}
 			// Only this block null-checks range. The earlier unguarded line in this block still
 			// needs a Weapon on the root.
-			if ((bool)range)
+			if (range)
 			{
 				range.ObjectToSpawn = UModLoader.UPool.MyPool.GetObject("rocket");
 			}
-			if ((bool)range)
+			if (range)
 			{
 				range.auto = true;
 				range.charge = 1f;
@@ -1741,7 +1741,7 @@ public partial class UManager
 				// rockets, which the Flamethrow component added at the end presents as flame.
 				range.spawnDelay = 0.1f;
 			}
-			if ((bool)range)
+			if (range)
 			{
 				// directory is "Modernization", so the sound key lies in the category the
 				// plug-in registers, like the other keys.
@@ -1766,17 +1766,17 @@ public partial class UManager
 				// fallback chain continues.
 				try { animationSource = LegacyTemplates.Weapon(44); } catch (Exception) { animationSource = null; }
 			}
-			if ((bool)animationSource)
+			if (animationSource)
 			{
 				HoldingAnimation sourceAnim = animationSource.GetComponent<HoldingAnimation>();
-				if ((bool)sourceAnim)
+				if (sourceAnim)
 				{
 					holdableDataInstance = sourceAnim.animationHoldingData;
 				}
 				if (holdableDataInstance == null)
 				{
 					Holdable holdable = animationSource.GetComponent<Holdable>();
-					if ((bool)holdable)
+					if (holdable)
 					{
 						holdableDataInstance = holdable.holdableData;
 					}
@@ -1784,10 +1784,10 @@ public partial class UManager
 			}
 			if (holdableDataInstance == null)
 			{
-				Holdable componentInWeapon = weapon.GetComponent<Holdable>();
-				if ((bool)componentInWeapon)
+				Holdable weaponHoldable = weapon.GetComponent<Holdable>();
+				if (weaponHoldable)
 				{
-					holdableDataInstance = componentInWeapon.holdableData;
+					holdableDataInstance = weaponHoldable.holdableData;
 				}
 			}
 			if (holdableDataInstance != null)
@@ -1800,12 +1800,12 @@ public partial class UManager
 			// firing.
 			holdingAnimation.delay = 0.5f;
 			holdingAnimation.trigger = HoldingAnimation.Trigger.ForceTargetFront;
-			if ((bool)range)
+			if (range)
 			{
 				range.spawnPosition = RangeWeapon.SpawnPosition.Chest;
 				range.numberOfObjects = 1;
 			}
-			if ((bool)range)
+			if (range)
 			{
 				// 150 rounds at 0.1 s last 15 s, then a 10 s reload. isRange is forced so the base
 				// weapon treats this as ranged.
@@ -1818,7 +1818,7 @@ public partial class UManager
 				range.maxRange = 60f;
 			}
 			MeleeWeapon meleeWeapon = weapon.GetComponent<MeleeWeapon>();
-			if ((bool)meleeWeapon)
+			if (meleeWeapon)
 			{
 				// The melee part, if present, is kept from ever swinging.
 				meleeWeapon.internalCooldown = float.PositiveInfinity;
@@ -1830,14 +1830,14 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/Shotgun1 (2)", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.1f, 0.2f), "/guns/Shotgun1 (2)");
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.z += 0.12f;
 				leftHand.localPosition = localPosition;
 			}
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.z -= 0.15f;
@@ -1853,7 +1853,7 @@ public partial class UManager
 			weapon.AddComponent<Flame>().enabled = true;
 			weapon.AddComponent<Particles>().enabled = true;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.45f);
 			}
@@ -1895,14 +1895,14 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/Shotgun1 (2)", 1f, new Vector3(0f, 90f, 0f), new Vector3(0f, -0.1f, 0.2f), "/guns/Shotgun1 (2)");
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.z += 0.12f;
 				leftHand.localPosition = localPosition;
 			}
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.z -= 0.15f;
@@ -1916,7 +1916,7 @@ public partial class UManager
 			weapon.AddComponent<Flame>().enabled = true;
 			weapon.AddComponent<Particles>().enabled = true;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.45f);
 			}
@@ -1973,7 +1973,7 @@ public partial class UManager
 			range.shootRecoil = 14.5f;
 			range.torsoRecoil = 7.5f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.transform.localPosition = new Vector3(0f, 0f, 0.65f);
 			}
@@ -2014,7 +2014,7 @@ public partial class UManager
 			range.shootRecoil = 14.5f;
 			range.torsoRecoil = 7.5f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.45f);
 			}
@@ -2059,7 +2059,7 @@ public partial class UManager
 			range.torsoRecoil = 3f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.45f);
 			}
@@ -2109,7 +2109,7 @@ public partial class UManager
 			range.torsoRecoil = 3f;
 			weapon.GetComponent<HoldingAnimation>().delay = 0f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.45f);
 			}
@@ -2151,7 +2151,7 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/VSSMK1", 1f, new Vector3(0f, 180f, 0f), new Vector3(0f, -0.15f, 0.1f), "/guns/VSSMK1");
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.x = 0.1f;
@@ -2168,7 +2168,7 @@ public partial class UManager
 			range.shootRecoil = 5.5f;
 			range.torsoRecoil = 3.5f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.4f);
 			}
@@ -2204,7 +2204,7 @@ public partial class UManager
 			ClearWeaponArtefacts(weapon);
 			ObviZa.SetBundleObject(weapon, directory + "/guns/VSSMK1", 1f, new Vector3(0f, 180f, 0f), new Vector3(0f, -0.15f, 0.1f), "/guns/VSSMK1");
 			var rightHand = weapon.transform.FindChildRecursive("RightHand");
-			if ((bool)rightHand)
+			if (rightHand)
 			{
 				Vector3 localPosition = rightHand.localPosition;
 				localPosition.x = 0.1f;
@@ -2221,7 +2221,7 @@ public partial class UManager
 			range.shootRecoil = 5.5f;
 			range.torsoRecoil = 3.5f;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.gameObject.transform.localPosition = new Vector3(0f, 0f, 0.4f);
 			}
@@ -2254,14 +2254,14 @@ public partial class UManager
 		{
 			// Template 44 is fetched once and checked. The shot event and projectile are copied
 			// only if it has a RangeWeapon, so a missing template leaves the prefab's.
-			GameObject template44 = LegacyTemplates.Weapon(44);
-			RangeWeapon rw44 = template44 ? template44.GetComponent<RangeWeapon>() : null;
+			GameObject musketTemplate = LegacyTemplates.Weapon(44);
+			RangeWeapon musketWeapon = musketTemplate ? musketTemplate.GetComponent<RangeWeapon>() : null;
 			// The static mesh is scaled by 0.0012. The visual is then squashed on y to 0.07821 of
 			// its height. Example: a visual 1 unit tall becomes about 0.078.
 			ObviZa.SetStaticMesh(weapon, directory + "/Minigun", 0.0012f, new Vector3(-90f, 180f, 0f), new Vector3(-0.027f, -0.2477f, -0.015f), "ObviZa Mesh Object");
-			if ((bool)rw44) range.shootEvent = rw44.shootEvent;
+			if (musketWeapon) range.shootEvent = musketWeapon.shootEvent;
 			var leftHand = weapon.transform.FindChildRecursive("LeftHand");
-			if ((bool)leftHand)
+			if (leftHand)
 			{
 				Vector3 localPosition = leftHand.localPosition;
 				localPosition.z = 0.2205f;
@@ -2270,7 +2270,7 @@ public partial class UManager
 			// GetComponentInChildren with true also finds an inactive PortVisual, so the squash
 			// applies even before the visual is shown.
 			var visual = weapon.GetComponentInChildren<PortVisual>(true);
-			if ((bool)visual)
+			if (visual)
 			{
 				Vector3 localScale = visual.transform.localScale;
 				visual.transform.localScale = new Vector3(localScale.x, localScale.y * 0.07821f, localScale.z);
@@ -2289,7 +2289,7 @@ public partial class UManager
 			LegacyMagazine.For(range).ReloadSeconds = 8f;
 			range.maxProjectilesPerFrane = 1;
 			var body = weapon.GetComponent<Rigidbody>();
-			if ((bool)body)
+			if (body)
 			{
 				body.detectCollisions = false;
 			}
@@ -2301,9 +2301,9 @@ public partial class UManager
 			range.useRandomDelay = false;
 			weapon.GetComponent<Weapon>().possessionAimingMode = Weapon.PossessionAimingMode.Direction;
 			range.useTargetingWhenPossessed = false;
-			if ((bool)rw44) range.ObjectToSpawn = rw44.ObjectToSpawn;
+			if (musketWeapon) range.ObjectToSpawn = musketWeapon.ObjectToSpawn;
 			var shootPosition = weapon.GetComponentInChildren<ShootPosition>();
-			if ((bool)shootPosition)
+			if (shootPosition)
 			{
 				shootPosition.transform.localPosition = new Vector3(0.1f, -0.075f, 0.5f);
 				// Alternative shoot position and rotation are turned off so rounds leave from the
@@ -2312,7 +2312,7 @@ public partial class UManager
 				shootPosition.useAltShootRot = false;
 			}
 			var forceAnimation = weapon.GetComponentInChildren<WeaponForceAnimation>();
-			if ((bool)forceAnimation)
+			if (forceAnimation)
 			{
 				// The force animation is zeroed and disabled so firing does not lift the barrel.
 				forceAnimation.upwardsModifier = 0f;
