@@ -31,31 +31,31 @@ public partial class UManager
 				// life.
 				proj.GetComponentInChildren<RemoveAfterSeconds>().seconds = 5;
 				// Called after SetBundleObject, so it also sees whatever that call attached.
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
-				for (int i = 0; i < particleSystem.Length; i++)
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
+				for (int i = 0; i < particleSystems.Length; i++)
 				{
 
 					// Particle system modules are structs that write straight through to the live
 					// system. Setting fields on this local copy changes the effect without
 					// assigning it back.
-					ParticleSystem.MainModule main = particleSystem[i].main;
+					ParticleSystem.MainModule main = particleSystems[i].main;
 
 					main.startSizeMultiplier = 0.02f;
 					// Multiplies, so a system at speed 1 runs at 5, and one already at 2 runs at
 					// 10.
 					main.simulationSpeed *= 5;
 					// The collision module is the same kind of write-through struct as main.
-					ParticleSystem.CollisionModule temp = particleSystem[i].collision;
+					ParticleSystem.CollisionModule collision = particleSystems[i].collision;
 
-					temp.bounceMultiplier = 2;
-					temp.colliderForce = 2;
-					temp.enableDynamicColliders = true;
+					collision.bounceMultiplier = 2;
+					collision.colliderForce = 2;
+					collision.enableDynamicColliders = true;
 					// collidesWith is a layer mask, and 0 selects no layers.
-					temp.collidesWith = 0;
+					collision.collidesWith = 0;
 
 					// Transform scales multiply down the hierarchy. A system nested under another
 					// one shrunk here ends at 0.02 × 0.02 = 0.0004 of its world size, not 0.02.
-					particleSystem[i].transform.localScale *= 0.02f;
+					particleSystems[i].transform.localScale *= 0.02f;
 				}
 
 				FlameMovement flameMovement = proj.Ensure<FlameMovement>();  
@@ -158,9 +158,9 @@ public partial class UManager
 					// The effect is attached to this pooled object before the rocket takes it, so
 					// the rocket holds it with the effect already in place. The effect is scaled
 					// 1.5 against 1 for the missile meshes.
-					var clone2 = UPool.MyPool.GetObject("NuclearStrike");
-					clone2.SetBundleObject(directory + "/particlesystems/FX_Nuke_01", 1.5f, new Vector3(0, 0, 0), new Vector3(0, 0, 0), "/particlesystems/FX_Nuke_01");
-					proj.Ensure<RocketMovement>().objectToSpawn = clone2;
+					var nuclearStrike = UPool.MyPool.GetObject("NuclearStrike");
+					nuclearStrike.SetBundleObject(directory + "/particlesystems/FX_Nuke_01", 1.5f, new Vector3(0, 0, 0), new Vector3(0, 0, 0), "/particlesystems/FX_Nuke_01");
+					proj.Ensure<RocketMovement>().objectToSpawn = nuclearStrike;
 					// Only this branch sets spawnUpright.
 					proj.Ensure<RocketMovement>().spawnUpright = true;
 					proj.Ensure<RemoveAfterSeconds>().shrink = true;
@@ -176,22 +176,22 @@ public partial class UManager
 				// Only active objects are returned, since includeInactive defaults to false, so
 				// particle systems on inactive children are kept. Destroy is deferred to the end
 				// of the frame, so these systems still exist for the rest of this call.
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
 				// A ParticleSystem always comes with a ParticleSystemRenderer, and Unity will not
 				// drop that renderer while its system is present. So the systems are queued first
 				// and the renderers second, and both removals land together at the end of the
 				// frame.
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -284,18 +284,18 @@ public partial class UManager
 			{
 				// Cleared the same way as in Tank rider 3: systems first, renderers second, both
 				// gone at frame end.
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -403,12 +403,12 @@ public partial class UManager
 				proj.Optional<MoveTransform>(unit, (MoveTransform c) => { c.rotationFollowVelocity = true; });
 				// Fetched once, then put into a one-element spawn list that replaces whatever the
 				// prefab had.
-				var obj = UPool.MyPool.GetObject("B2 Strike");
+				var spawnOnHit = UPool.MyPool.GetObject("B2 Strike");
 				projhit.objectsToSpawn = new ObjectToSpawn[]
 				{
 						new ObjectToSpawn
 						{
-								objectToSpawn = obj
+								objectToSpawn = spawnOnHit
 						}
 				};
 			}
@@ -430,18 +430,18 @@ public partial class UManager
 			{
 				// Runs before SetStaticMesh, so it acts on the renderers proj has at this point.
 				proj.SetMeshRenderers(false);
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -513,18 +513,18 @@ public partial class UManager
 			// SetStaticMesh argument.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("P90(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -731,50 +731,50 @@ public partial class UManager
 				// gravity 0.25, small next to the bomb's 10 and the reinforcers' 7.
 				proj.Optional<MoveTransform>(unit, (MoveTransform c) => { c.gravity = 0.25f; });
 				proj.Optional<MoveTransform>(unit, (MoveTransform c) => { c.rotationFollowVelocity = true; });
-				ProjectileBounce proj3 = proj.GetComponentInChildren<ProjectileBounce>();
-				// The bool cast uses Unity's own null test, which is false both for no component
+				ProjectileBounce bounce = proj.GetComponentInChildren<ProjectileBounce>();
+				// The bool test uses Unity's own null test, which is false both for no component
 				// and for a destroyed one.
-				if ((bool)proj3)
+				if (bounce)
 				{
 					// The removal happens at the end of the frame, not at once, so
 					// ProjectileBounce is still attached for the rest of this call.
-					UnityEngine.Object.Destroy(proj3);
+					UnityEngine.Object.Destroy(bounce);
 				}
 				projhit.destroyOnHit = true;
 				// GetComponent checks proj itself only. A RaycastTrail on a child does not count,
 				// so in that case one is still added to proj.
 				if (!proj.GetComponent<RaycastTrail>())
 				{
-					RaycastTrail rtrail = proj.AddComponent<RaycastTrail>();
+					RaycastTrail raycastTrail = proj.AddComponent<RaycastTrail>();
 					// A mask of 0 selects no layers.
-					rtrail.mask = 0;
-					rtrail.radius = 0f;
+					raycastTrail.mask = 0;
+					raycastTrail.radius = 0f;
 				}
-				var obj = UPool.MyPool.GetObject("Grenade");
+				var spawnOnHit = UPool.MyPool.GetObject("Grenade");
 				// The single "Grenade" spawn replaces the prefab's list.
 				projhit.objectsToSpawn = new ObjectToSpawn[]
 				{
 						new ObjectToSpawn
 						{
-								objectToSpawn = obj
+								objectToSpawn = spawnOnHit
 						}
 				};
 
 			}
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("FN-Scar"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -831,18 +831,18 @@ public partial class UManager
 			// Same as FN-Scar, plus ignoreTeamMates.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("FN-Scar(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -899,18 +899,18 @@ public partial class UManager
 			// ignoreTeamMates is not set.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Lieutenant"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -965,18 +965,18 @@ public partial class UManager
 			// 45 damage, a value only the two SS2 AR branches use.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("SS2 AR"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1030,18 +1030,18 @@ public partial class UManager
 			// Same as SS2 AR, plus ignoreTeamMates.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("SS2 AR(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1097,18 +1097,18 @@ public partial class UManager
 			// s trail, force 30 and the big-caliber hit.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("M249"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1175,18 +1175,18 @@ public partial class UManager
 			// Same as M249, but with light range 2.85 and ignoreTeamMates set.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("M249(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1242,18 +1242,18 @@ public partial class UManager
 			// force 15 is the lowest of any bullet here. Damage is 25.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Dual Uzi"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1311,18 +1311,18 @@ public partial class UManager
 			// the rifle branches.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Artillery-strike caller"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1407,12 +1407,12 @@ public partial class UManager
 				// 1000 damage, the same as the Tank rider 6 bomb.
 				projhit.damage = 1000f;
 
-				var obj = UPool.MyPool.GetObject("Artillery Strike");
+				var spawnOnHit = UPool.MyPool.GetObject("Artillery Strike");
 				projhit.objectsToSpawn = new ObjectToSpawn[]
 				{
 						new ObjectToSpawn
 						{
-								objectToSpawn = obj
+								objectToSpawn = spawnOnHit
 						}
 				};
 
@@ -1420,18 +1420,18 @@ public partial class UManager
 			// 20 damage with force 25 and the small-caliber hit.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AR-15"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1486,18 +1486,18 @@ public partial class UManager
 			// Same as AR-15, plus ignoreTeamMates.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AR-15(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1552,18 +1552,18 @@ public partial class UManager
 			}
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AK-47"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1620,18 +1620,18 @@ public partial class UManager
 			// Same as AK-47, plus ignoreTeamMates.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AK-47(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1690,18 +1690,18 @@ public partial class UManager
 			{
 
 
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1757,18 +1757,18 @@ public partial class UManager
 			// light 3.5, a 0.025 s trail and force 45.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Cheytac Intervention"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1826,18 +1826,18 @@ public partial class UManager
 			// here, and since they are separate components the order does not change either.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("AWP"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1892,18 +1892,18 @@ public partial class UManager
 			// Same numbers as Deagle except mesh scale 0.075, transform scale 2.5 and force 35.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Minigun"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -1961,18 +1961,18 @@ public partial class UManager
 			// and not in the plain VSS MK1.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("VSS MK1(Paratrooper)"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -2029,18 +2029,18 @@ public partial class UManager
 			// Same values as VSS MK1(Paratrooper), without ignoreTeamMates.
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("VSS MK1"))
 			{
-				ParticleSystem[] particleSystem = proj.GetComponentsInChildren<ParticleSystem>();
+				ParticleSystem[] particleSystems = proj.GetComponentsInChildren<ParticleSystem>();
 
-				foreach (ParticleSystem child2 in particleSystem)
+				foreach (ParticleSystem system in particleSystems)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(system);
 				}
 
-				ParticleSystemRenderer[] particleRenderer = proj.GetComponentsInChildren<ParticleSystemRenderer>();
+				ParticleSystemRenderer[] particleRenderers = proj.GetComponentsInChildren<ParticleSystemRenderer>();
 
-				foreach (ParticleSystemRenderer child2 in particleRenderer)
+				foreach (ParticleSystemRenderer renderer in particleRenderers)
 				{
-					UnityEngine.Object.Destroy(child2);
+					UnityEngine.Object.Destroy(renderer);
 				}
 
 
@@ -2094,15 +2094,15 @@ public partial class UManager
 			}
 			if (UModLoader.UFunctions.ModName(unit.Entity) == UModLoader.UFunctions.ModNamify("Reinforcer23"))
 			{
-				// The int overload of Random.Range leaves out its upper bound, so num runs from 0
+				// The int overload of Random.Range leaves out its upper bound, so roll runs from 0
 				// to 11. Each of the twelve branches below runs with a chance of 1/12, about 8.3%.
 				// A new branch needs this 12 raised to match, or it can never be picked.
-				int num = UnityEngine.Random.Range(0, 12);
+				int roll = UnityEngine.Random.Range(0, 12);
 				// Branch to blueprint: 0 Minigun, 1 Cheytac Intervention, 2 VSS MK1, 3 M249, 4
 				// FN-Scar, 5 SS2 AR, 6 AR-15, 7 AK-47, 8 P90, 9 Dual Uzi, 10 Remington, 11
-				// Battlefield Medic. The branches differ only in that name, except that num 0
+				// Battlefield Medic. The branches differ only in that name, except that roll 0
 				// gives a 10 second life and the rest give 20.
-				if (num == 0)
+				if (roll == 0)
 				{
 					// rangePow 0, clampDistance 10, gravity 7 and upwardsRangeCompensation 0 are
 					// the same in all twelve Reinforcer23 branches. Only these branches set
@@ -2134,7 +2134,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
 
-				if (num == 1)
+				if (roll == 1)
 				{
 
 				
@@ -2154,7 +2154,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 2)
+				if (roll == 2)
 				{
 
 
@@ -2174,7 +2174,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 3)
+				if (roll == 3)
 				{
 
 
@@ -2196,7 +2196,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 
 				}
-				if (num == 4)
+				if (roll == 4)
 				{
 
 					
@@ -2216,7 +2216,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 5)
+				if (roll == 5)
 				{
 
 
@@ -2236,7 +2236,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 6)
+				if (roll == 6)
 				{
 
 
@@ -2256,7 +2256,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 7)
+				if (roll == 7)
 				{
 
 				
@@ -2276,7 +2276,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 8)
+				if (roll == 8)
 				{
 
 
@@ -2296,7 +2296,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 9)
+				if (roll == 9)
 				{
 
 
@@ -2316,7 +2316,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 10)
+				if (roll == 10)
 				{
 
 
@@ -2336,7 +2336,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Moving;
 				}
-				if (num == 11)
+				if (roll == 11)
 				{
 
 
@@ -2362,8 +2362,8 @@ public partial class UManager
 			{
 				// Same 0 to 11 roll as Reinforcer23, with the same twelve blueprints in the same
 				// order.
-				int num = UnityEngine.Random.Range(0, 12);
-				if (num == 0)
+				int roll = UnityEngine.Random.Range(0, 12);
+				if (roll == 0)
 				{
 					// Multiplying by 0 leaves the shot with a zero scale, so it has no visible
 					// size while it flies.
@@ -2385,7 +2385,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
 
-				if (num == 1)
+				if (roll == 1)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2399,7 +2399,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 2)
+				if (roll == 2)
 				{
 
 
@@ -2414,7 +2414,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 3)
+				if (roll == 3)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2429,7 +2429,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 
 				}
-				if (num == 4)
+				if (roll == 4)
 				{
 					proj.transform.localScale *= 0;
 					proj.Optional<Compensation>(unit, (Compensation c) => { c.upwardsRangeCompensation = 25f; });
@@ -2442,7 +2442,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 5)
+				if (roll == 5)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2456,7 +2456,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 6)
+				if (roll == 6)
 				{
 					proj.transform.localScale *= 0;
 					proj.Optional<Compensation>(unit, (Compensation c) => { c.upwardsRangeCompensation = 25f; });
@@ -2469,7 +2469,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 7)
+				if (roll == 7)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2483,7 +2483,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 8)
+				if (roll == 8)
 				{
 
 
@@ -2498,7 +2498,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 9)
+				if (roll == 9)
 				{
 
 
@@ -2513,7 +2513,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 10)
+				if (roll == 10)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2527,7 +2527,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.Still;
 				}
-				if (num == 11)
+				if (roll == 11)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2547,11 +2547,11 @@ public partial class UManager
 			{
 				// Range(0, 9) gives 0 to 8, so there are nine branches, each with a chance of 1/9,
 				// about 11.1%. The bound must stay equal to the number of branches.
-				int num = UnityEngine.Random.Range(0, 9);
+				int roll = UnityEngine.Random.Range(0, 9);
 				// Branch to blueprint, all (Paratrooper) variants: 0 VSS MK1, 1 M249, 2 FN-Scar, 3
 				// SS2 AR, 4 AR-15, 5 AK-47, 6 P90, 7 Remington, 8 Battlefield Medic. Minigun,
 				// Cheytac Intervention and Dual Uzi are not in this roll.
-				if (num == 0)
+				if (roll == 0)
 				{
 					proj.transform.localScale *= 0;
 					USpawner spawner = proj.AddComponent<USpawner>();
@@ -2568,7 +2568,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
 
-				if (num == 1)
+				if (roll == 1)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2581,7 +2581,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 2)
+				if (roll == 2)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2594,7 +2594,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 3)
+				if (roll == 3)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2607,7 +2607,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 4)
+				if (roll == 4)
 				{
 					proj.transform.localScale *= 0;
 					USpawner spawner = proj.AddComponent<USpawner>();
@@ -2619,7 +2619,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 5)
+				if (roll == 5)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2632,7 +2632,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 6)
+				if (roll == 6)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2645,7 +2645,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 7)
+				if (roll == 7)
 				{
 
 					proj.transform.localScale *= 0;
@@ -2658,7 +2658,7 @@ public partial class UManager
 					proj.GetComponent<USpawner>().u_cd = 0f;
 					proj.GetComponent<USpawner>().u_triggerType = UModLoader.TriggerType.All;
 				}
-				if (num == 8)
+				if (roll == 8)
 				{
 
 					proj.transform.localScale *= 0;
