@@ -627,10 +627,10 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 // This chain of checks makes the line a no-op, instead of throwing, when the
                 // holder or its first rig is missing.
-                var t_holder = unit.gameObject.GetComponentInChildren<RigidbodyHolder>();
+                var rigidbodyHolder = unit.gameObject.GetComponentInChildren<RigidbodyHolder>();
                 // Only AllRigs[0] is scaled to zero, so other rigs and their children keep their
                 // size.
-                if (t_holder != null && t_holder.AllRigs != null && t_holder.AllRigs.Length != 0 && t_holder.AllRigs[0] != null) { t_holder.AllRigs[0].transform.localScale *= 0f; }
+                if (rigidbodyHolder != null && rigidbodyHolder.AllRigs != null && rigidbodyHolder.AllRigs.Length != 0 && rigidbodyHolder.AllRigs[0] != null) { rigidbodyHolder.AllRigs[0].transform.localScale *= 0f; }
                 unit.gameObject.GetComponentInChildren<Rigidbody>().freezeRotation = true;
                 unit.gameObject.GetComponentInChildren<Rigidbody>().isKinematic = false;
                 unit.gameObject.GetComponentInChildren<MountPos>().killVehicleIfRiderDies = true;
@@ -1207,17 +1207,17 @@ namespace ModernizationPort.Legacy
                 // The MeshCollider is added after the mesh exists, so it can take its shape from
                 // the mesh on that child.
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Sandbags").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
                     // Layer 9 is applied to every MeshCollider in the unit, including any that
                     // existed before this prop mesh.
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Sandbags").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Sandbags").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
                 // With carving and carveOnlyStationary both set, Unity cuts the obstacle into the
                 // navmesh only while it is not moving, so agents path around the prop.
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1231,13 +1231,13 @@ namespace ModernizationPort.Legacy
                 // and axes. Change them together with the asset.
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/warruin", 0.02f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 3.55f, 0f), "warruin");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("warruin").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("warruin").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("warruin").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1249,13 +1249,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/ruins2", 1f, new Vector3(-90f, 90f, 0f), new Vector3(0f, 0f, 0f), "ruins2");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins2").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins2").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins2").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1267,13 +1267,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponentInChildren<EyeSpawner>().SetEyesVisable(false);
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/crate", 0.5f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0.75f, 0f), "crate");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("crate").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("crate").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("crate").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1286,13 +1286,13 @@ namespace ModernizationPort.Legacy
                 // hide eyes.
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/map1", 3f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.5f, 0f), "map1");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("map1").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("map1").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("map1").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1303,13 +1303,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/ruins", 0.01f, new Vector3(-90f, 90f, 0f), new Vector3(0f, 0f, 0f), "ruins");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("ruins").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1320,13 +1320,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/watchtower1", 2f, new Vector3(-90f, 0f, 0f), new Vector3(0f, -1.5f, 0f), "watchtower1");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("watchtower1").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("watchtower1").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("watchtower1").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1337,13 +1337,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/Watchtower2", 0.25f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.2f, 0f), "Watchtower2");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Watchtower2").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Watchtower2").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("Watchtower2").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1354,14 +1354,14 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/militarybasewall", 0.3f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0f, 0f), "militarybasewall");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<MeshCollider>();
-                MeshCollider[] newcolliders = unit.gameObject.GetComponentsInChildren<MeshCollider>();
-                for (int i = 0; i < newcolliders.Length; i++)
+                MeshCollider[] colliders = unit.gameObject.GetComponentsInChildren<MeshCollider>();
+                for (int i = 0; i < colliders.Length; i++)
                 {
-                    newcolliders[i].gameObject.layer = 9;
+                    colliders[i].gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1374,13 +1374,13 @@ namespace ModernizationPort.Legacy
                 // offset, instead of the 90° Y rotation.
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/militarybasewall", 0.3f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, -0.85f), "militarybasewall");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("militarybasewall").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1391,13 +1391,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/concretebarricade", 1.15f, new Vector3(0f, 90f, 0f), new Vector3(0f, 0.75f, 0f), "concretebarricade");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1410,13 +1410,13 @@ namespace ModernizationPort.Legacy
                 // -0.35 Z offset.
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/concretebarricade", 1.15f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0.75f, -0.35f), "concretebarricade");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("concretebarricade").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1429,13 +1429,13 @@ namespace ModernizationPort.Legacy
                 // so their source models must be very large.
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/hescobarrier", 0.01f, new Vector3(0f, 0f, 0f), new Vector3(0f, 0f, -0.35f), "hescobarrier");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("hescobarrier").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("hescobarrier").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("hescobarrier").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
             if (UModLoader.UFunctions.ModName(unit.Entity) ==
@@ -1446,13 +1446,13 @@ namespace ModernizationPort.Legacy
                 unit.gameObject.GetComponent<Unit>().targetingPriorityMultiplier = 0f;
                 ObviZa.SetStaticMesh(unit.gameObject.GetComponent<Unit>().gameObject, directory + "/barrierwithspikes", 0.05f, new Vector3(-90f, 0f, 0f), new Vector3(0f, 0f, 0f), "barrierwithspikes");
                 unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("barrierwithspikes").gameObject.AddComponent<MeshCollider>();
-                foreach (MeshCollider newcolliders in unit.gameObject.GetComponentsInChildren<MeshCollider>())
+                foreach (MeshCollider collider in unit.gameObject.GetComponentsInChildren<MeshCollider>())
                 {
-                    newcolliders.gameObject.layer = 9;
+                    collider.gameObject.layer = 9;
                 }
-                UnityEngine.AI.NavMeshObstacle obs2s = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("barrierwithspikes").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
-                obs2s.carving = true;
-                obs2s.carveOnlyStationary = true;
+                UnityEngine.AI.NavMeshObstacle obstacle = unit.gameObject.GetComponent<Unit>().gameObject.transform.Find("barrierwithspikes").gameObject.AddComponent<UnityEngine.AI.NavMeshObstacle>();
+                obstacle.carving = true;
+                obstacle.carveOnlyStationary = true;
             }
 
 

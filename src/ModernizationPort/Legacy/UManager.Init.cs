@@ -220,7 +220,7 @@ namespace ModernizationPort.Legacy
             myCopiedObjectartyExp.GetComponent<RemoveAfterSeconds>().seconds = 10f;
             // The particle system may be absent on the root, so it is checked before use.
             ParticleSystem ps = myCopiedObjectartyExp.GetComponent<ParticleSystem>();
-            if ((bool)ps)
+            if (ps)
             {
                 // Halving playback speed makes the effect last about twice as long, e.g. a 2
                 // second burst plays over 4 seconds.
@@ -255,31 +255,31 @@ namespace ModernizationPort.Legacy
             smallCalliber.GetComponent<Explosion>().transform.localScale *= 0.425f;
 
             // Creates a small case eject commonly used for automatic weapons
-            GameObject case011 = UPool.MyPool.AddObject("case", (GameObject)ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true);
-            case011.GetComponent<Explosion>().force = case011.GetComponent<Explosion>().force * 0.15f;
+            GameObject caseEject = UPool.MyPool.AddObject("case", (GameObject)ULoader.VDic["explosions"]["E_ExplosionSamuraiGiant"], true);
+            caseEject.GetComponent<Explosion>().force = caseEject.GetComponent<Explosion>().force * 0.15f;
             // Radius times zero is always zero, so the case eject pushes nothing around it.
-            case011.GetComponent<Explosion>().radius = case011.GetComponent<Explosion>().radius * 0f;
-            case011.GetComponent<AddScreensShake>().amount = 0f;
-            case011.GetComponent<Explosion>().damage = 0.001f;
+            caseEject.GetComponent<Explosion>().radius = caseEject.GetComponent<Explosion>().radius * 0f;
+            caseEject.GetComponent<AddScreensShake>().amount = 0f;
+            caseEject.GetComponent<Explosion>().damage = 0.001f;
             // Taken from a child rather than the root; 1000 seconds keeps ejected cases in the
             // scene for a long time.
-            case011.GetComponentInChildren<RemoveAfterSeconds>().seconds = 1000f;
-            foreach (var visualtrue in case011.GetComponentsInChildren<Renderer>())
+            caseEject.GetComponentInChildren<RemoveAfterSeconds>().seconds = 1000f;
+            foreach (var visualtrue in caseEject.GetComponentsInChildren<Renderer>())
             {
                 foreach (var visualmodel in visualtrue.materials)
                 {
                     visualmodel.color = new Color(0, 0, 0);
                 }
             }
-            case011.GetComponent<Explosion>().minMassCap = 1f;
+            caseEject.GetComponent<Explosion>().minMassCap = 1f;
             // Scale zero hides the copied model.
-            case011.GetComponent<Explosion>().transform.localScale *= 0f;
+            caseEject.GetComponent<Explosion>().transform.localScale *= 0f;
             // The sound lives on a child; it is disabled only when found.
-            PlaySoundEffect parentsound1 = case011.GetComponentInChildren<PlaySoundEffect>();
-            if ((bool)parentsound1)
+            PlaySoundEffect caseSound = caseEject.GetComponentInChildren<PlaySoundEffect>();
+            if (caseSound)
             {
                 // Disabled instead of destroyed, so the component stays in the copy.
-                parentsound1.enabled = false;
+                caseSound.enabled = false;
             }
 
             // Creates a bullet impact
@@ -314,13 +314,13 @@ namespace ModernizationPort.Legacy
             bigMachineExplosion.GetComponent<Explosion>().transform.localScale *= 1f;
 
             //Copies an explosion for destroyed components
-            GameObject indr = UPool.MyPool.AddObject("Components explosion", (GameObject)ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true);
-            indr.GetComponent<Explosion>().force = indr.GetComponent<Explosion>().force * 0.15f;
-            indr.GetComponent<Explosion>().radius = indr.GetComponent<Explosion>().radius * 0.5f;
-            indr.GetComponent<Explosion>().damage = 250f;
+            GameObject componentsExplosion = UPool.MyPool.AddObject("Components explosion", (GameObject)ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true);
+            componentsExplosion.GetComponent<Explosion>().force = componentsExplosion.GetComponent<Explosion>().force * 0.15f;
+            componentsExplosion.GetComponent<Explosion>().radius = componentsExplosion.GetComponent<Explosion>().radius * 0.5f;
+            componentsExplosion.GetComponent<Explosion>().damage = 250f;
             // Shake is reduced to three quarters of the copied amount.
-            indr.GetComponent<AddScreensShake>().amount *= 0.75f;
-            indr.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            componentsExplosion.GetComponent<AddScreensShake>().amount *= 0.75f;
+            componentsExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
 
             //adds a simple projectile object to the pool
             GameObject myCopiedObject4GM = GameObject.CreatePrimitive(PrimitiveType.Cube);
@@ -348,29 +348,29 @@ namespace ModernizationPort.Legacy
             AP.GetComponent<Explosion>().transform.localScale *= 2f;
 
             //adds an anti-tank mine explosion
-            GameObject explsn = UPool.MyPool.AddObject("MineAT", (GameObject)ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true);
-            foreach (var item in explsn.GetComponentsInChildren<ParticleSystem>())
+            GameObject antiTankMineExplosion = UPool.MyPool.AddObject("MineAT", (GameObject)ULoader.VDic["explosions"]["E_ExplosionBombCannon"], true);
+            foreach (var item in antiTankMineExplosion.GetComponentsInChildren<ParticleSystem>())
             {
                 UnityEngine.Object.Destroy(item);
             }
-            explsn.GetComponent<Explosion>().force = explsn.GetComponent<Explosion>().force * 0.8f;
-            explsn.GetComponent<Explosion>().radius = explsn.GetComponent<Explosion>().radius * 1f;
+            antiTankMineExplosion.GetComponent<Explosion>().force = antiTankMineExplosion.GetComponent<Explosion>().force * 0.8f;
+            antiTankMineExplosion.GetComponent<Explosion>().radius = antiTankMineExplosion.GetComponent<Explosion>().radius * 1f;
             // 3000 damage is six times the anti-personnel value of 500 in a tighter radius.
-            explsn.GetComponent<Explosion>().damage = 3000f;
-            explsn.GetComponent<AddScreensShake>().amount *= 1f;
-            explsn.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
-            explsn.GetComponentInChildren<Explosion>().forceDirection = Explosion.ForceDirection.None;
+            antiTankMineExplosion.GetComponent<Explosion>().damage = 3000f;
+            antiTankMineExplosion.GetComponent<AddScreensShake>().amount *= 1f;
+            antiTankMineExplosion.GetComponent<PlaySoundEffect>().SoundRef = "Modernization/Explosionsound";
+            antiTankMineExplosion.GetComponentInChildren<Explosion>().forceDirection = Explosion.ForceDirection.None;
             // Visual scale 0.9 against 2 for the anti-personnel mine.
-            explsn.GetComponent<Explosion>().transform.localScale *= 0.9f;
+            antiTankMineExplosion.GetComponent<Explosion>().transform.localScale *= 0.9f;
 
 
 
             //copies a dart which is used as a stench punch
-            GameObject contusem = AddPoolObject("Confuse101", "effects", "E_Blowdart");
-            if (contusem)
+            GameObject confuseDart = AddPoolObject("Confuse101", "effects", "E_Blowdart");
+            if (confuseDart)
             {
-                DamageOverTimeEffect DoT = contusem.GetComponentInChildren<DamageOverTimeEffect>();
-                if ((bool)DoT)
+                DamageOverTimeEffect DoT = confuseDart.GetComponentInChildren<DamageOverTimeEffect>();
+                if (DoT)
                 {
                     // The damage multiplier is scaled from its copied value to 35 percent.
                     DoT.damageMultiplier *= 0.35f;
@@ -378,33 +378,33 @@ namespace ModernizationPort.Legacy
             }
 
             //copies a smoke explosion used to add a visual effect to the stench punch
-            GameObject smecob = AddPoolObject("Smoke Confuse", "explosions", "E_Expotion");
-            if (smecob)
+            GameObject confuseSmoke = AddPoolObject("Smoke Confuse", "explosions", "E_Expotion");
+            if (confuseSmoke)
             {
-                foreach (var item in smecob.GetComponentsInChildren<ParticleSystem>())
+                foreach (var item in confuseSmoke.GetComponentsInChildren<ParticleSystem>())
                 {
                     UnityEngine.Object.Destroy(item);
                 }
                 // "Confuse101" must already be in the pool here, so the dart block has to stay
                 // above this one; if it is missing the smoke keeps the effect prefab it was copied
                 // with.
-                GameObject sdart = PoolObject("Confuse101");
-                if (sdart)
+                GameObject pooledDart = PoolObject("Confuse101");
+                if (pooledDart)
                 {
                     // The smoke applies the dart's effect to units it hits through the
                     // AddObjectEffect on its children.
-                    smecob.GetComponentInChildren<AddObjectEffect>().EffectPrefab = sdart.GetComponentInChildren<UnitEffectBase>();
+                    confuseSmoke.GetComponentInChildren<AddObjectEffect>().EffectPrefab = pooledDart.GetComponentInChildren<UnitEffectBase>();
                 }
                 // Zero force, 4.5 radius and a small damage value make this an area that applies
                 // the effect rather than a blast.
-                smecob.GetComponent<Explosion>().force = 0f;
-                smecob.GetComponent<Explosion>().radius = 4.5f;
-                smecob.GetComponent<Explosion>().forceDirection = Explosion.ForceDirection.None;
-                smecob.GetComponent<Explosion>().damage = 10f;
+                confuseSmoke.GetComponent<Explosion>().force = 0f;
+                confuseSmoke.GetComponent<Explosion>().radius = 4.5f;
+                confuseSmoke.GetComponent<Explosion>().forceDirection = Explosion.ForceDirection.None;
+                confuseSmoke.GetComponent<Explosion>().damage = 10f;
                 // Teammates are not excluded, so both sides inside the smoke get the effect.
-                smecob.GetComponent<Explosion>().ignoreTeamMates = false;
+                confuseSmoke.GetComponent<Explosion>().ignoreTeamMates = false;
                 // Scale zero hides the copied model.
-                smecob.GetComponent<Explosion>().transform.localScale *= 0f;
+                confuseSmoke.GetComponent<Explosion>().transform.localScale *= 0f;
             }
 
             //creates a custom rain effect (that does absolutely nothing)
@@ -432,154 +432,154 @@ namespace ModernizationPort.Legacy
             }
 
             //Copies the thrown spear projectile and turns it into a stationary object that keeps spawning the confusing smoke
-            GameObject banbom = null;
+            GameObject thrownSpear = null;
 
             // The weapon lookup is wrapped so a missing or differently shaped "weapons" table
-            // leaves banbom null instead of aborting the rest of Init.
+            // leaves thrownSpear null instead of aborting the rest of Init.
             try
             {
                 // Each level is checked before indexing, since indexing a missing dictionary key
                 // throws.
                 if (ULoader.VDic.ContainsKey("weapons") && ULoader.VDic["weapons"] != null && ULoader.VDic["weapons"].ContainsKey("Thrown_Spear"))
                 {
-                    banbom = (GameObject)ULoader.VDic["weapons"]["Thrown_Spear"];
+                    thrownSpear = (GameObject)ULoader.VDic["weapons"]["Thrown_Spear"];
                 }
             }
             catch (Exception)
             {
-                banbom = null;
+                thrownSpear = null;
             }
 
-            GameObject banane4xploC = null;
-            if ((bool)banbom)
+            GameObject bananaProjectile = null;
+            if (thrownSpear)
             {
-                RangeWeapon bananaexpcr = banbom.GetComponentInChildren<RangeWeapon>();
+                RangeWeapon spearWeapon = thrownSpear.GetComponentInChildren<RangeWeapon>();
                 // ObjectToSpawn is what gets copied, so both the weapon and its spawn object must
                 // exist; otherwise no "banana" entry is added and the block below is skipped.
-                if ((bool)bananaexpcr && (bool)bananaexpcr.ObjectToSpawn)
+                if (spearWeapon && spearWeapon.ObjectToSpawn)
                 {
-                    banane4xploC = UPool.MyPool.AddObject("banana", bananaexpcr.ObjectToSpawn, true);
+                    bananaProjectile = UPool.MyPool.AddObject("banana", spearWeapon.ObjectToSpawn, true);
                 }
             }
             // Everything below runs only when the copy was made, so a missing spear leaves the
             // rest of Init unaffected.
-            if ((bool)banane4xploC)
+            if (bananaProjectile)
             {
                 // Scale 0 hides the spear model while its components keep running.
-                banane4xploC.transform.localScale *= 0f;
-                foreach (var item in banane4xploC.GetComponentsInChildren<ParticleSystem>())
+                bananaProjectile.transform.localScale *= 0f;
+                foreach (var item in bananaProjectile.GetComponentsInChildren<ParticleSystem>())
                 {
                     UnityEngine.Object.Destroy(item);
                 }
-                RemoveAfterSeconds RemAfter = banane4xploC.GetComponentInChildren<RemoveAfterSeconds>();
-                if ((bool)RemAfter)
+                RemoveAfterSeconds removeAfterSeconds = bananaProjectile.GetComponentInChildren<RemoveAfterSeconds>();
+                if (removeAfterSeconds)
                 {
-                    RemAfter.seconds = 50f;
+                    removeAfterSeconds.seconds = 50f;
                 }
-                MoveTransform MoveTra = banane4xploC.GetComponentInChildren<MoveTransform>();
-                if ((bool)MoveTra)
+                MoveTransform moveTransform = bananaProjectile.GetComponentInChildren<MoveTransform>();
+                if (moveTransform)
                 {
                     // A drag of 10000 with zero gravity, velocity and impulses keeps the copied
                     // spear from moving, so it stays where it is spawned.
-                    MoveTra.drag = 10000f;
-                    MoveTra.gravity = 0f;
-                    MoveTra.selfImpulse = new Vector3(0f, 0f, 0f);
-                    MoveTra.velocity = new Vector3(0f, 0f, 0f);
-                    MoveTra.worldImpulse = new Vector3(0f, 0f, 0f);
+                    moveTransform.drag = 10000f;
+                    moveTransform.gravity = 0f;
+                    moveTransform.selfImpulse = new Vector3(0f, 0f, 0f);
+                    moveTransform.velocity = new Vector3(0f, 0f, 0f);
+                    moveTransform.worldImpulse = new Vector3(0f, 0f, 0f);
                 }
-                Compensation Compo = banane4xploC.GetComponentInChildren<Compensation>();
-                if ((bool)Compo)
+                Compensation compensation = bananaProjectile.GetComponentInChildren<Compensation>();
+                if (compensation)
                 {
                     // Range compensation is zeroed so aiming does not add lift or lead for a
                     // projectile that no longer moves.
-                    Compo.upwardsRangeCompensation = 0;
-                    Compo.forwardCompensation = 0;
+                    compensation.upwardsRangeCompensation = 0;
+                    compensation.forwardCompensation = 0;
                 }
                 // Lookup of "Smoke Confuse" from the pool only succeeds because that entry was
                 // added earlier in this method; moving the smoke block below this point would
                 // leave the spawner unattached.
-                if ((bool)UPool.MyPool.GetObject("Smoke Confuse"))
+                if (UPool.MyPool.GetObject("Smoke Confuse"))
                 {
                     // The spawner is added only to the pooled copy, so every spawned instance
                     // inherits it and keeps emitting the smoke explosion at its fixed position.
-                    USpawner USpawn4ConfUse = banane4xploC.AddComponent<USpawner>();
-                    USpawn4ConfUse.objectsToSpawn = new List<GameObject>
+                    USpawner confuseSpawner = bananaProjectile.AddComponent<USpawner>();
+                    confuseSpawner.objectsToSpawn = new List<GameObject>
                     {
                         UPool.MyPool.GetObject("Smoke Confuse")
                     }.ToArray();
                     // Interval, count and trigger are the only spawner settings given; the copied
                     // RemoveAfterSeconds of 50 seconds bounds how long the object lives to emit
                     // them.
-                    USpawn4ConfUse.o_cd = 0.5f;
-                    USpawn4ConfUse.o_numOfObjects = 40;
-                    USpawn4ConfUse.o_triggerType = TriggerType.All;
+                    confuseSpawner.o_cd = 0.5f;
+                    confuseSpawner.o_numOfObjects = 40;
+                    confuseSpawner.o_triggerType = TriggerType.All;
                 }
             }
 
             //copies the confused explosion
-            GameObject COnFuCS = AddPoolObject("confus", "explosions", "E_Expotion");
-            if (COnFuCS)
+            GameObject confuseExplosion = AddPoolObject("confus", "explosions", "E_Expotion");
+            if (confuseExplosion)
             {
-                foreach (var item in COnFuCS.GetComponentsInChildren<ParticleSystem>())
+                foreach (var item in confuseExplosion.GetComponentsInChildren<ParticleSystem>())
                 {
                     UnityEngine.Object.Destroy(item);
                 }
                 // Force, radius and damage all zero, leaving only the lifetime from the copied
                 // prefab.
-                COnFuCS.GetComponent<Explosion>().force = 0f;
-                RemoveAfterSeconds RemAfter = COnFuCS.GetComponentInChildren<RemoveAfterSeconds>();
-                if ((bool)RemAfter)
+                confuseExplosion.GetComponent<Explosion>().force = 0f;
+                RemoveAfterSeconds removeAfterSeconds = confuseExplosion.GetComponentInChildren<RemoveAfterSeconds>();
+                if (removeAfterSeconds)
                 {
-                    RemAfter.seconds = 50f;
+                    removeAfterSeconds.seconds = 50f;
                 }
-                COnFuCS.GetComponent<Explosion>().radius = 0f;
-                COnFuCS.GetComponent<Explosion>().damage = 0f;
+                confuseExplosion.GetComponent<Explosion>().radius = 0f;
+                confuseExplosion.GetComponent<Explosion>().damage = 0f;
             }
 
             //copies the fire effect
-            GameObject Fireeffec = AddPoolObject("Fireeffect", "effects", "E_FireEffect");
-            // The null check keeps a missing fire effect from throwing; firereff stays null and
+            GameObject fireEffect = AddPoolObject("Fireeffect", "effects", "E_FireEffect");
+            // The null check keeps a missing fire effect from throwing; fireDamage stays null and
             // the tuning is skipped.
-            DamageOverTimeEffect firereff = Fireeffec != null ? Fireeffec.GetComponentInChildren<DamageOverTimeEffect>() : null;
-            if ((bool)firereff)
+            DamageOverTimeEffect fireDamage = fireEffect != null ? fireEffect.GetComponentInChildren<DamageOverTimeEffect>() : null;
+            if (fireDamage)
             {
                 // Per stack damage, duration and multiplier are set absolutely, not scaled from
                 // the copy.
-                firereff.damagePerStack = 20f;
-                firereff.effectTime = 25f;
-                firereff.damageMultiplier = 2f;
+                fireDamage.damagePerStack = 20f;
+                fireDamage.effectTime = 25f;
+                fireDamage.damageMultiplier = 2f;
             }
 
             //copies a fire explosion
-            GameObject flametno = AddPoolObject("Flamethrow", "explosions", "E_ExplosionBombCannon");
-            if (flametno)
+            GameObject flamethrowerExplosion = AddPoolObject("Flamethrow", "explosions", "E_ExplosionBombCannon");
+            if (flamethrowerExplosion)
             {
-                foreach (var item in flametno.GetComponentsInChildren<ParticleSystem>())
+                foreach (var item in flamethrowerExplosion.GetComponentsInChildren<ParticleSystem>())
                 {
                     UnityEngine.Object.Destroy(item);
                 }
                 // Low force with an upward direction lifts units slightly rather than throwing
                 // them.
-                flametno.GetComponent<Explosion>().force = flametno.GetComponent<Explosion>().force * 0.15f;
-                flametno.GetComponent<Explosion>().forceDirection = Explosion.ForceDirection.Up;
+                flamethrowerExplosion.GetComponent<Explosion>().force = flamethrowerExplosion.GetComponent<Explosion>().force * 0.15f;
+                flamethrowerExplosion.GetComponent<Explosion>().forceDirection = Explosion.ForceDirection.Up;
                 // A fixed radius of 1.25 independent of the base prefab.
-                flametno.GetComponent<Explosion>().radius = 1.25f;
-                // Fireeffec is created just above; if that copy failed the fire explosion is still
+                flamethrowerExplosion.GetComponent<Explosion>().radius = 1.25f;
+                // fireEffect is created just above; if that copy failed the fire explosion is still
                 // built but applies no burning effect.
-                if ((bool)Fireeffec)
+                if (fireEffect)
                 {
                     // The component is added here because the copied explosion is not assumed to
                     // carry one.
-                    flametno.AddComponent<AddObjectEffect>().EffectPrefab = Fireeffec.GetComponentInChildren<UnitEffectBase>();
+                    flamethrowerExplosion.AddComponent<AddObjectEffect>().EffectPrefab = fireEffect.GetComponentInChildren<UnitEffectBase>();
                 }
-                flametno.GetComponent<Explosion>().damage = 40f;
-                flametno.GetComponent<Explosion>().ignoreTeamMates = false;
-                flametno.GetComponent<AddScreensShake>().amount = 0f;
+                flamethrowerExplosion.GetComponent<Explosion>().damage = 40f;
+                flamethrowerExplosion.GetComponent<Explosion>().ignoreTeamMates = false;
+                flamethrowerExplosion.GetComponent<AddScreensShake>().amount = 0f;
                 // directory is "Modernization", so this names the flamethrower sound of the
                 // category the plug-in registers, like the paths used above.
-                flametno.GetComponent<PlaySoundEffect>().SoundRef = directory + "/flamethrower";
+                flamethrowerExplosion.GetComponent<PlaySoundEffect>().SoundRef = directory + "/flamethrower";
                 // Scale zero hides the copied model so only the fire effect is seen.
-                flametno.GetComponent<Explosion>().transform.localScale *= 0f;
+                flamethrowerExplosion.GetComponent<Explosion>().transform.localScale *= 0f;
             }
         }
     }
