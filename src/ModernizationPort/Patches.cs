@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using HarmonyLib;
 using UnityEngine;
-using UnityEngine.Events;
 using Landfall.TABS;
 
 namespace ModernizationPort;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
-using UnityEngine;
 
 namespace ModernizationPort {
 	// Pure rule predicates used by the runtime code.

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using HarmonyLib;
 using UnityEngine;
 using Landfall.TABS;
 

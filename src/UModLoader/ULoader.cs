@@ -1,6 +1,5 @@
 using DM;
 using Landfall.TABS;
-using HarmonyLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

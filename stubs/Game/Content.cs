@@ -2,7 +2,6 @@
 // the components that the mod reaches on it, the unit database that Resources.Load finds, and the sound
 // player with its sound bank. The art is blank: meshes, bones and effects are empty placeholders.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using DM;
 using Landfall.TABS;

@@ -2,7 +2,6 @@
 // weapon spawns its projectiles when the host makes it attack; projectiles fly until they reach the ground.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using Landfall.TABS;
 using UnityEngine;

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's built-in components: renderers, particles, lights, colliders, rigidbodies,
 // audio and navigation obstacles. They hold plain data; nothing is drawn, simulated or heard.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine.Rendering

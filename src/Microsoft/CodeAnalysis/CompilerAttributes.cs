@@ -14,9 +14,9 @@ namespace System.Runtime.CompilerServices
 	{
 		public readonly int Version;
 
-		public RefSafetyRulesAttribute(int b)
+		public RefSafetyRulesAttribute(int version)
 		{
-			Version = b;
+			Version = version;
 		}
 	}
 }

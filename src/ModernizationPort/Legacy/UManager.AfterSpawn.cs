@@ -1,11 +1,6 @@
 using System;
-using System.Runtime;
-using BepInEx;
-using HarmonyLib;
 using Landfall.TABS;
-using UModLoader;
 using UnityEngine;
-using UnityEngine.AI;
 
 namespace ModernizationPort.Legacy
 {

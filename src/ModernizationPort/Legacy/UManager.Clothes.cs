@@ -1,5 +1,3 @@
-using System;
-using HarmonyLib;
 using Landfall.TABS;
 using UModLoader;
 using UnityEngine;

@@ -1,5 +1,4 @@
 using Landfall.TABS;
-using UModLoader;
 using UnityEngine;
 
 namespace ModernizationPort.Legacy

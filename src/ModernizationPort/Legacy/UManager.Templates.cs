@@ -1,13 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Landfall.TABS;
-using UnityEngine.Events;
-using ModernizationPort.Legacy;
-using HarmonyLib;
 using UnityEngine;
 using UModLoader;
-using UnityEngine.Rendering;
-using System.Reflection.Emit;
 
 namespace ModernizationPort.Legacy
 {

@@ -1,5 +1,4 @@
 using System;
-using HarmonyLib;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
